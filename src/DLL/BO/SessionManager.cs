@@ -1,0 +1,84 @@
+using System;
+using System.Web;
+
+namespace POS.DLL.BO
+{
+    public class SessionManager
+    {
+        public static string userRoleId
+        {
+             get
+            {
+                if (HttpContext.Current.Session["userRoleId"] == null)
+                {
+                    System.String userId = Convert.ToString(0);
+                    userRoleId = userId;
+                    return userId;
+                }
+                 return HttpContext.Current.Session["userRoleId"].ToString();
+             }
+             set { HttpContext.Current.Session["userRoleId"] = value; }
+        }
+
+
+        public static string userRegtrationId
+        {
+            get { return HttpContext.Current.Session["userRegtrationId"].ToString(); }
+            set { HttpContext.Current.Session["userRegtrationId"] = value; }
+        }
+
+        public static string UserName
+        {
+            get { return HttpContext.Current.Session["UserName"].ToString(); }
+            set { HttpContext.Current.Session["UserName"] = value; }
+        }
+
+        public static string UserEmail
+        {
+            get { return HttpContext.Current.Session["UserEmail"].ToString(); }
+            set { HttpContext.Current.Session["UserEmail"] = value; }
+        }
+
+        public static string UserPassword
+        {
+            get { return HttpContext.Current.Session["UserPassword"].ToString(); }
+            set { HttpContext.Current.Session["UserPassword"] = value; }
+        }
+
+
+
+        public static string IsUserRoleChanged
+        {
+            get
+            {
+                if (HttpContext.Current.Session["IsUserRoleChanged"] == null)
+                {
+                    HttpContext.Current.Session["IsUserRoleChanged"] = "";
+                }
+                return HttpContext.Current.Session["IsUserRoleChanged"].ToString();
+            }
+            set { HttpContext.Current.Session["IsUserRoleChanged"] = value; }
+        }
+
+        public static string studentId
+        {
+            get { return HttpContext.Current.Session["studentId"].ToString(); }
+            set { HttpContext.Current.Session["studentId"] = value; }
+        }
+
+        public static string ErrorMessage
+        {
+            get { return HttpContext.Current.Session["ErrorMessage"].ToString(); }
+            set { HttpContext.Current.Session["ErrorMessage"] = value; }
+        }
+
+        public static string userBillReport
+        {
+            get { return HttpContext.Current.Session["userBillReport"].ToString(); }
+            set { HttpContext.Current.Session["userBillReport"] = value; }
+        }
+
+
+
+    }
+}

@@ -1,0 +1,7 @@
+namespace POS
+{
+    public partial class Reports
+    {
+        protected global::CrystalDecisions.Web.CrystalReportViewer CrystalReportViewerSalesProduct;
+    }
+}

@@ -1,0 +1,74 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Data.SqlClient;
+using POS.DLL.BO;
+using POS.BLL;
+
+namespace POS
+{
+    public partial class ShowBillReport : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+            SqlConnection cnn = new SqlConnection(@"Data Source=dbserver.example;Initial Catalog=MAFPOSDB; Integrated Security=True;Connect Timeout=30;Encrypt=False;TrustServerCertificate=False");
+
+            string reportName = string.Empty;
+            reportName = SessionManager.userBillReport;
+
+            if (reportName == "BillReport")
+            {
+
+                string OrderNo = Request.QueryString["OrderNo"];
+                DataSetPOSAll dsOrderInfo = new DataSetPOSAll();
+                SqlDataAdapter sdaOrderInfo = new SqlDataAdapter("EXEC Order_RPT @OrderNo", cnn);
+                sdaOrderInfo.SelectCommand.Parameters.AddWithValue("@OrderNo", (object)OrderNo ?? DBNull.Value);
+
+                sdaOrderInfo.Fill(dsOrderInfo.Order_RPT);
+
+                CRPBillDetailed rptBillDocument = new CRPBillDetailed();
+                rptBillDocument.SetDataSource(dsOrderInfo);
+
+
+                CRPViewerBill.ReportSource = rptBillDocument;
+
+            }
+
+            else if (reportName == "AllCustomersInfo")
+            {
+                string startDate = Request.QueryString["StartDate"];
+                string endDate = Request.QueryString["EndDate"];
+
+                DataSetPOSAll ds = new DataSetPOSAll();
+
+                SqlDataAdapter sda = new SqlDataAdapter("EXEC DateWiseCompanyInfo_RPT @StartDate, @EndDate", cnn);
+                sda.SelectCommand.Parameters.AddWithValue("@StartDate", (object)startDate ?? DBNull.Value);
+                sda.SelectCommand.Parameters.AddWithValue("@EndDate", (object)endDate ?? DBNull.Value);
+                sda.Fill(ds.DateWiseCompanyInfo_RPT);
+
+                CRPAllCustomersInfo rptBillDocument = new CRPAllCustomersInfo();
+
+                rptBillDocument.SetDataSource(ds);
+                CRPViewerBill.ReportSource = rptBillDocument;
+
+            }
+            if (reportName == "CompanyWiseInfo")
+            {
+
+                string custID = Request.QueryString["customerID"];
+
+                DataSetPOSAll ds = new DataSetPOSAll();
+                SqlDataAdapter sda = new SqlDataAdapter("EXEC CompanyWiseInfo_RPT @CustomerID", cnn);
+                sda.SelectCommand.Parameters.AddWithValue("@CustomerID", (object)custID ?? DBNull.Value);
+                sda.Fill(ds.CompanyWiseInfo_RPT);
+
+                CRPCompanyWiseInfo rptViwer = new CRPCompanyWiseInfo();
+                rptViwer.SetDataSource(ds);
+                CRPViewerBill.ReportSource = rptViwer;
+
+            }
+        }
+    }
+}
