@@ -1,7 +1,6 @@
 namespace POS
 {
     using DLL.BO;
-    using DLL.DB;
     using System;
     using System.Data;
     using System.Web;
