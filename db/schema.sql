@@ -177,7 +177,7 @@ CREATE PROCEDURE sp_SaveCategoryInfo(IN p_CategoryName VARCHAR(100), IN p_EntryB
 BEGIN
     INSERT INTO Category (CategoryName, EntryBy)
     SELECT p_CategoryName, p_EntryBy FROM DUAL
-    WHERE p_CategoryName <> '' AND NOT EXISTS (SELECT 1 FROM Category WHERE CategoryName = p_CategoryName);
+    WHERE NOT EXISTS (SELECT 1 FROM Category WHERE CategoryName = p_CategoryName);
 END //
 
 CREATE PROCEDURE sp_UpdateCategoryInfo(IN p_CategoryID INT, IN p_CategoryName VARCHAR(100))
@@ -194,19 +194,19 @@ END //
 CREATE PROCEDURE sp_SetNewCity(IN p_Name VARCHAR(100))
 BEGIN
     INSERT INTO City (Name) SELECT p_Name FROM DUAL
-    WHERE p_Name <> '' AND NOT EXISTS (SELECT 1 FROM City WHERE Name = p_Name);
+    WHERE NOT EXISTS (SELECT 1 FROM City WHERE Name = p_Name);
 END //
 
 CREATE PROCEDURE sp_SetNewCountry(IN p_Name VARCHAR(100))
 BEGIN
     INSERT INTO Country (Name) SELECT p_Name FROM DUAL
-    WHERE p_Name <> '' AND NOT EXISTS (SELECT 1 FROM Country WHERE Name = p_Name);
+    WHERE NOT EXISTS (SELECT 1 FROM Country WHERE Name = p_Name);
 END //
 
 CREATE PROCEDURE sp_SetNewLayer(IN p_LayerName VARCHAR(100))
 BEGIN
     INSERT INTO Layer (LayerName) SELECT p_LayerName FROM DUAL
-    WHERE p_LayerName <> '' AND NOT EXISTS (SELECT 1 FROM Layer WHERE LayerName = p_LayerName);
+    WHERE NOT EXISTS (SELECT 1 FROM Layer WHERE LayerName = p_LayerName);
 END //
 
 CREATE PROCEDURE sp_SetCustomerInfo(IN p_CompanyName VARCHAR(200), IN p_Address VARCHAR(300), IN p_CityID INT,
@@ -259,7 +259,7 @@ BEGIN
         ColorCombination, FactoryName, FactoryRate, EntryBy)
     SELECT p_OrderNo, p_CustomerID, p_ProductName, p_Thickness, p_LayerID, p_OrderQty, p_UnitID, p_CylinderNo,
         p_ColorCombination, p_FactoryName, p_FactoryRate, p_EntryBy FROM DUAL
-    WHERE p_OrderNo <> '' AND NOT EXISTS (SELECT 1 FROM CustomersOrder WHERE OrderNo = p_OrderNo);
+    WHERE NOT EXISTS (SELECT 1 FROM CustomersOrder WHERE OrderNo = p_OrderNo);
 END //
 
 CREATE PROCEDURE sp_GetCustomersOrderList()
@@ -309,7 +309,7 @@ END //
 CREATE PROCEDURE sp_SetNewProducts(IN p_ProductsName VARCHAR(100), IN p_CategoryID INT)
 BEGIN
     INSERT INTO Products (CategoryID, ProductsName) SELECT p_CategoryID, p_ProductsName FROM DUAL
-    WHERE p_ProductsName <> '' AND NOT EXISTS (SELECT 1 FROM Products WHERE CategoryID = p_CategoryID AND ProductsName = p_ProductsName);
+    WHERE NOT EXISTS (SELECT 1 FROM Products WHERE CategoryID = p_CategoryID AND ProductsName = p_ProductsName);
 END //
 
 CREATE PROCEDURE sp_SetNewPurchaseOrderID()

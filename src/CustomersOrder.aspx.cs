@@ -232,7 +232,6 @@ namespace POS
                     BindGVCustomersOrder();
                     lblCustomersOrderMsg.Text = "New Customers Order save successfully";
                     lblCustomersOrderMsg.ForeColor = System.Drawing.Color.Green;
-                    lblOrderID.Text = "";
                     txtProductName.Text = "";                    
                     txtOrderQty.Text = "";
                     txtCylinderNO.Text = "";
