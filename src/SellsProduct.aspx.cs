@@ -227,6 +227,7 @@ namespace POS
             try
             {
                 DataSet CATInfo = new DataSet();
+                lblSellsProductListMsg.Text = string.Empty;
                 CATInfo = blGridViewAll.FillSellsProductInfo(gvSellsProduct);
                 int colCount = CATInfo.Tables[0].Rows.Count;
 
