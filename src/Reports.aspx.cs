@@ -11,6 +11,9 @@ namespace POS
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            CrystalReportSalesProduct report = new CrystalReportSalesProduct();
+            report.SetDataSource(new POS.BLL.GridViewListAll().FillSellsProductInfo(null));
+            CrystalReportViewerSalesProduct.ReportSource = report;
         }
         
     }

@@ -13,7 +13,7 @@ namespace POS
         protected void Page_Load(object sender, EventArgs e)
         {
 
-            SqlConnection cnn = new SqlConnection(@"Data Source=dbserver.example;Initial Catalog=MAFPOSDB; Integrated Security=True;Connect Timeout=30;Encrypt=False;TrustServerCertificate=False");
+            SqlConnection cnn = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["POS_DBConnectionString"].ConnectionString);
 
             string reportName = string.Empty;
             reportName = SessionManager.userBillReport;

@@ -22,7 +22,7 @@ namespace POS.UI
             string userName = string.Empty;
             userName = "SampleUser";
 
-            Response.Redirect("~/WebFormSalesProduct.aspx?ID=" + userID + "&Name=" + userName + "");
+            Response.Redirect("~/Reports.aspx?ID=" + userID + "&Name=" + userName + "");
         }
     }
 }
