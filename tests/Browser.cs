@@ -57,7 +57,10 @@ namespace POS.Tests
             var multipart = new MultipartFormDataContent();
             foreach (var pair in form)
                 multipart.Add(new StringContent(pair.Value), pair.Key);
-            multipart.Add(new ByteArrayContent(file ?? new byte[0]), Content + fileField, file == null ? "" : "product.png");
+            var upload = new ByteArrayContent(file ?? new byte[0]);
+            upload.Headers.ContentDisposition = new System.Net.Http.Headers.ContentDispositionHeaderValue("form-data")
+            { Name = "\"" + Content + fileField + "\"", FileName = file == null ? "\"\"" : "\"product.png\"" };
+            multipart.Add(upload);
             return Keep(client.PostAsync(Path, multipart).Result);
         }
 
@@ -71,9 +74,9 @@ namespace POS.Tests
         }
 
         /// <summary>Follows the first postback link with this text, as a click on it does.</summary>
-        public string Click(string text, Dictionary<string, string> values = null)
+        public string Click(string text, Dictionary<string, string> values = null, string grid = "")
         {
-            Match link = Regex.Match(Page, "href=\"javascript:__doPostBack\\(&#39;([^&]*)&#39;,&#39;([^&]*)&#39;\\)\"[^>]*>" + Regex.Escape(text) + "</a>");
+            Match link = Regex.Match(Page, "href=\"javascript:__doPostBack\\(&#39;([^&]*" + grid + "[^&]*)&#39;,&#39;([^&]*)&#39;\\)\"[^>]*>" + Regex.Escape(text) + "</a>");
             Assert.True(link.Success, "no link " + text);
             var all = new Dictionary<string, string>(values ?? new Dictionary<string, string>());
             all["__EVENTTARGET"] = link.Groups[1].Value;
@@ -111,6 +114,12 @@ namespace POS.Tests
         {
             string value;
             return Fields(Page).TryGetValue(Fields(Page).Keys.FirstOrDefault(k => k.EndsWith("$" + name) || k == name) ?? "", out value) ? value : null;
+        }
+
+        /// <summary>The full name of the first field whose name ends with this name.</summary>
+        public string FieldName(string name)
+        {
+            return Regex.Match(Page, "name=\"([^\"]*\\$" + Regex.Escape(name) + ")\"").Groups[1].Value;
         }
 
         /// <summary>The options of a drop-down list, value to text.</summary>
