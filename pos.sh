@@ -13,7 +13,6 @@ DB_PORT="${POS_DB_PORT:-3307}"
 TDS_PORT=1433
 FCGI_PORT="${POS_FCGI_PORT:-9000}"
 SOCK="$RUN/mariadb.sock"
-export MONO_IOMAP=all
 
 build() {
     dotnet build "$ROOT/src/POS.csproj" -nologo -v q

@@ -130,10 +130,10 @@ namespace POS.Tests
                 .ToDictionary(m => WebUtility.HtmlDecode(m.Groups[1].Value), m => WebUtility.HtmlDecode(m.Groups[2].Value));
         }
 
-        /// <summary>The cells of each row of a grid, as their text.</summary>
+        /// <summary>The cells of each row of a grid or report, as their text.</summary>
         public List<string[]> Rows(string grid)
         {
-            Match table = Regex.Match(Page, "<table[^>]*id=\"[^\"]*" + grid + "\".*?</table>", RegexOptions.Singleline);
+            Match table = Regex.Match(Page, "id=\"[^\"]*" + grid + "\".*?</table>", RegexOptions.Singleline);
             return Regex.Matches(table.Value, "<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline).Cast<Match>()
                 .Select(row => Regex.Matches(row.Groups[1].Value, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline).Cast<Match>()
                     .Select(cell => WebUtility.HtmlDecode(Regex.Replace(cell.Groups[1].Value, "<[^>]*>", "")).Trim()).ToArray())

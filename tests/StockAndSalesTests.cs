@@ -47,7 +47,7 @@ namespace POS.Tests
         }
 
         /// <summary>Chooses the purchase on SellsProduct.aspx through its four lists.</summary>
-        static void ChoosePurchase(Browser browser, Purchase purchase)
+        public static void ChoosePurchase(Browser browser, Purchase purchase)
         {
             browser.Get("SellsProduct.aspx");
             browser.PostBack("ddlCategorylist", "", new Dictionary<string, string> { { "ddlCategorylist", purchase.CategoryID } });
