@@ -184,14 +184,21 @@ namespace POS.Tests
             };
         }
 
+        /// <summary>Chooses the order number on OrderDetailed.aspx; returns its customers order id.</summary>
+        static string ChooseOrder(Browser browser, string orderNo)
+        {
+            browser.Get("OrderDetailed.aspx");
+            string order = ValueOf(browser, "ddlOrderNo", orderNo);
+            browser.PostBack("ddlOrderNo", "", new Dictionary<string, string> { { "ddlOrderNo", order } });
+            return order;
+        }
+
         [Fact]
         public void OrderDetailedShowsTheOrderAndSavesItsDetail()
         {
             Browser browser = new Browser();
             string orderNo = AddCustomersOrder(browser, "100", "2.50");
-            browser.Get("OrderDetailed.aspx");
-            string order = ValueOf(browser, "ddlOrderNo", orderNo);
-            browser.PostBack("ddlOrderNo", "", new Dictionary<string, string> { { "ddlOrderNo", order } });
+            string order = ChooseOrder(browser, orderNo);
             Assert.Equal("100", browser.Value("txOrderQty"));
             Assert.Equal("Kg", browser.Text("lblUnit"));
             Assert.Equal("2.50", browser.Value("txtFactoryRate"));
@@ -215,8 +222,7 @@ namespace POS.Tests
         {
             Browser browser = new Browser();
             string orderNo = AddCustomersOrder(browser);
-            browser.Get("OrderDetailed.aspx");
-            browser.PostBack("ddlOrderNo", "", new Dictionary<string, string> { { "ddlOrderNo", ValueOf(browser, "ddlOrderNo", orderNo) } });
+            ChooseOrder(browser, orderNo);
             browser.Post(DetailForm("90", "3"));
             browser.Click("Edit");
             string row = "gvOrderDetailedList$ctl02$";
@@ -234,9 +240,7 @@ namespace POS.Tests
         {
             Browser browser = new Browser();
             string orderNo = AddCustomersOrder(browser, "77", "4.25");
-            browser.Get("OrderDetailed.aspx");
-            string order = ValueOf(browser, "ddlOrderNo", orderNo);
-            browser.PostBack("ddlOrderNo", "", new Dictionary<string, string> { { "ddlOrderNo", order } });
+            string order = ChooseOrder(browser, orderNo);
             browser.Post(DetailForm("70", "3"));
             string json = browser.PostPlain("OrdersDetailService.asmx/GetAllOrders");
             Assert.StartsWith("[{\"OrderDetailedID\":", json);

@@ -47,7 +47,7 @@ namespace POS.Tests
         }
 
         /// <summary>Chooses the purchase on SellsProduct.aspx through its four lists.</summary>
-        public static void ChoosePurchase(Browser browser, Purchase purchase)
+        internal static void ChoosePurchase(Browser browser, Purchase purchase)
         {
             browser.Get("SellsProduct.aspx");
             browser.PostBack("ddlCategorylist", "", new Dictionary<string, string> { { "ddlCategorylist", purchase.CategoryID } });
@@ -56,7 +56,7 @@ namespace POS.Tests
             browser.PostBack("ddlPOID", "", new Dictionary<string, string> { { "ddlPOID", purchase.PurchaseOrderNo } });
         }
 
-        public static void Sell(Browser browser, string quantity)
+        internal static void Sell(Browser browser, string quantity)
         {
             browser.Post(new Dictionary<string, string>
             {

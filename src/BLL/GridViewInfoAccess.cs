@@ -45,9 +45,10 @@ namespace POS.BLL
         public DataTable SearchByMobileNum(string mobileNum) { return Read("sp_SearchByMobileNum", "MobileNum", mobileNum); }
 
         /// <summary>
-        /// Runs the procedure with the given parameter names and values, taken in pairs.
+        /// Runs the procedure with the given parameter names and values, taken in pairs; the other
+        /// BLL classes read their lists through it too.
         /// </summary>
-        private DataTable Read(string procedureName, params object[] nameValues)
+        internal static DataTable Read(string procedureName, params object[] nameValues)
         {
             DataTable dt = new DataTable();
             SqlHelper sh = new SqlHelper();

@@ -70,23 +70,7 @@ namespace POS.BLL
         /// </summary>
         public DataTable GetOrderDetailedInfo(string orderNo)
         {
-            DataTable dt = new DataTable();
-            SqlHelper sh = new SqlHelper();
-            try
-            {
-                Hashtable ht = new Hashtable();
-                ht.Add("OrderNo", orderNo);
-                dt.Load(sh.ExecuteDataReader("sp_GetOrderDetailedInfo", ht));
-            }
-            catch (Exception ex)
-            {
-                throw ex;
-            }
-            finally
-            {
-                sh.Dispose();
-            }
-            return dt;
+            return GridViewInfoAccess.Read("sp_GetOrderDetailedInfo", "OrderNo", orderNo);
         }
 
         /// <summary>

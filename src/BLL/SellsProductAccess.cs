@@ -16,7 +16,7 @@ namespace POS.BLL
         /// </summary>
         public DataTable GetProductDetaisInfo(int purchaseOrderNo)
         {
-            return ReadByPurchaseOrder("sp_GetProductDetailsInfo", purchaseOrderNo);
+            return GridViewInfoAccess.Read("sp_GetProductDetailsInfo", "PurchaseOrderNo", purchaseOrderNo);
         }
 
         /// <summary>
@@ -24,28 +24,7 @@ namespace POS.BLL
         /// </summary>
         public DataTable GetSellsProductAlreadyReceiveQty(int purchaseOrderNo)
         {
-            return ReadByPurchaseOrder("sp_GetSellsProductAlreadyReceiveQty", purchaseOrderNo);
-        }
-
-        private DataTable ReadByPurchaseOrder(string procedureName, int purchaseOrderNo)
-        {
-            DataTable dt = new DataTable();
-            SqlHelper sh = new SqlHelper();
-            try
-            {
-                Hashtable ht = new Hashtable();
-                ht.Add("PurchaseOrderNo", purchaseOrderNo);
-                dt.Load(sh.ExecuteDataReader(procedureName, ht));
-            }
-            catch (Exception ex)
-            {
-                throw ex;
-            }
-            finally
-            {
-                sh.Dispose();
-            }
-            return dt;
+            return GridViewInfoAccess.Read("sp_GetSellsProductAlreadyReceiveQty", "PurchaseOrderNo", purchaseOrderNo);
         }
 
         /// <summary>
