@@ -413,7 +413,7 @@ namespace POS
             string confirmValue = Request.Form["confirm_value"];
             if (confirmValue == "Yes")
             {
-                this.Page.ClientScript.RegisterStartupScript(this.GetType(), "alert", "alert('You clicked YES!')", true);
+                this.Page.ClientScript.RegisterStartupScript(this.GetType(), "alert", "alert('You clicked YES!');", true);
 
                 int myResult = 0;
                 try
@@ -470,7 +470,7 @@ namespace POS
             }
             else
             {
-                this.Page.ClientScript.RegisterStartupScript(this.GetType(), "alert", "alert('You clicked NO!')", true);
+                this.Page.ClientScript.RegisterStartupScript(this.GetType(), "alert", "alert('You clicked NO!');", true);
             }
         }
     }
