@@ -1,6 +1,5 @@
 #!/usr/bin/env bash
 # POS: build, start, stop and test the site on this machine.
-#   ./pos.sh build   builds the site, the stand-ins in stubs/ and the tests
 #   ./pos.sh start   builds, then starts MariaDB (loading db/schema.sql into a new database), the
 #                    SQL Server stand-in and the site (fastcgi-mono-server4 behind nginx)
 #   ./pos.sh stop    stops them
@@ -8,16 +7,16 @@
 set -euo pipefail
 ROOT="$(cd "$(dirname "$0")" && pwd)"
 RUN="$ROOT/.run"
-PORT="${POS_PORT:-8080}"
-DB_PORT="${POS_DB_PORT:-3307}"
+PORT=8080
+DB_PORT=3307
 TDS_PORT=1433
-FCGI_PORT="${POS_FCGI_PORT:-9000}"
+FCGI_PORT=9000
 SOCK="$RUN/mariadb.sock"
 
 build() {
     dotnet build "$ROOT/src/POS.csproj" -nologo -v q
     dotnet build "$ROOT/stubs/TdsServer/TdsServer.csproj" -nologo -v q -c Release
-    [ ! -d "$ROOT/tests" ] || dotnet build "$ROOT/tests/POS.Tests.csproj" -nologo -v q
+    dotnet build "$ROOT/tests/POS.Tests.csproj" -nologo -v q
 }
 
 wait_for() { # command... : retried for up to 60 s
@@ -88,7 +87,6 @@ stop() {
 }
 
 case "${1:-}" in
-    build) build ;;
     start) build && start ;;
     stop) stop ;;
     test)
@@ -97,5 +95,5 @@ case "${1:-}" in
         start
         trap stop EXIT
         mono "$ROOT/tests/bin/xunit.console.exe" "$ROOT/tests/bin/POS.Tests.dll" -noshadow ;;
-    *) echo "usage: $0 build|start|stop|test" >&2; exit 2 ;;
+    *) echo "usage: $0 start|stop|test" >&2; exit 2 ;;
 esac

@@ -1,10 +1,7 @@
 using System;
-using System.Collections;
 using System.Data;
-using System.Web;
-using System.Web.UI;
+using POS.BLL;
 using POS.DLL.BO;
-using POS.DLL.DAL;
 
 namespace POS
 {
@@ -12,14 +9,9 @@ namespace POS
     {
         protected void btnLogin_Click(object sender, EventArgs e)
         {
-            SqlHelper dao = new SqlHelper();
             try
             {
-                Hashtable ht = new Hashtable();
-                ht.Add("UserName", txtUserName.Text);
-                ht.Add("Password", txtPassword.Text);
-                DataTable dt = new DataTable();
-                dt.Load(dao.ExecuteDataReader("sp_GetUserLogin", ht));
+                DataTable dt = GridViewInfoAccess.Read("sp_GetUserLogin", "UserName", txtUserName.Text, "Password", txtPassword.Text);
                 if (dt.Rows.Count == 1)
                 {
                     SessionManager.userRoleId = dt.Rows[0]["UserRoleID"].ToString();
@@ -35,10 +27,6 @@ namespace POS
             catch (Exception ex)
             {
                 Response.Write("<script>alert('" + Server.HtmlEncode(ex.Message) + "')</script>");
-            }
-            finally
-            {
-                dao.Dispose();
             }
         }
     }

@@ -15,7 +15,7 @@ namespace POS.Tests
     public class Browser
     {
         public const string Content = "ctl00$ContentPlaceHolder1$";
-        public static readonly string Site = "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("POS_PORT") ?? "8080") + "/";
+        public const string Site = "http://127.0.0.1:8080/";
         readonly HttpClient client;
 
         public string Page { get; private set; }

@@ -5,11 +5,7 @@ namespace System.Web.UI.HtmlControls
 {
     public class HtmlInputGenericControl : HtmlInputText
     {
-        public HtmlInputGenericControl() : this("number")
-        {
-        }
-
-        public HtmlInputGenericControl(string type) : base(type)
+        public HtmlInputGenericControl() : base("number")
         {
         }
     }

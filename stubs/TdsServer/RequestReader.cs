@@ -9,7 +9,6 @@ namespace TdsServer
 {
     public class RequestReader
     {
-        static readonly Encoding Ansi = Encoding.Latin1;
         readonly byte[] data;
         int position;
 
@@ -75,39 +74,12 @@ namespace TdsServer
             byte type = Byte();
             switch (type)
             {
-                case 0x30: return Byte();
-                case 0x34: return (short)ReadUInt16();
-                case 0x38: return Int32();
-                case 0x7F: return Int(8);
-                case 0x32: return Byte() != 0;
-                case 0x3E: return BitConverter.ToDouble(Bytes(8), 0);
                 case 0x26: // INTN
                 {
                     Byte();
                     int length = Byte();
                     if (length == 0) return DBNull.Value;
-                    return length == 1 ? Byte() : length == 2 ? (short)ReadUInt16() : length == 4 ? Int32() : (object)Int(8);
-                }
-                case 0x68: // BITN
-                {
-                    Byte();
-                    int length = Byte();
-                    return length == 0 ? DBNull.Value : (object)(Byte() != 0);
-                }
-                case 0x6D: // FLTN
-                {
-                    Byte();
-                    int length = Byte();
-                    if (length == 0) return DBNull.Value;
-                    return length == 4 ? BitConverter.ToSingle(Bytes(4), 0) : BitConverter.ToDouble(Bytes(8), 0);
-                }
-                case 0x6E: // MONEYN
-                {
-                    Byte();
-                    int length = Byte();
-                    if (length == 0) return DBNull.Value;
-                    long units = length == 4 ? Int32() : ((long)Int32() << 32) | (uint)Int32();
-                    return units / 10000m;
+                    return length == 4 ? Int32() : (object)BitConverter.ToInt64(Bytes(8), 0);
                 }
                 case 0x6A:
                 case 0x6C: // DECIMALN, NUMERICN
@@ -127,45 +99,18 @@ namespace TdsServer
                     Byte();
                     int length = Byte();
                     if (length == 0) return DBNull.Value;
-                    if (length == 4)
-                        return new DateTime(1900, 1, 1).AddDays(ReadUInt16()).AddMinutes(ReadUInt16());
                     int days = Int32();
                     uint ticks = (uint)Int32();
                     return new DateTime(1900, 1, 1).AddDays(days).AddTicks((long)Math.Round(ticks * (TimeSpan.TicksPerSecond / 300.0)));
                 }
-                case 0x28: // DATEN
-                {
-                    int length = Byte();
-                    return length == 0 ? DBNull.Value : (object)DateTime.MinValue.AddDays(Int(3));
-                }
-                case 0x2A: // DATETIME2N
-                {
-                    byte scale = Byte();
-                    int length = Byte();
-                    if (length == 0) return DBNull.Value;
-                    long time = Int(length - 3);
-                    for (int i = scale; i < 7; i++) time *= 10;
-                    return DateTime.MinValue.AddDays(Int(3)).AddTicks(time);
-                }
-                case 0x24: // GUID
-                {
-                    Byte();
-                    int length = Byte();
-                    return length == 0 ? DBNull.Value : (object)new Guid(Bytes(16));
-                }
-                case 0xE7:
-                case 0xEF: // NVARCHAR, NCHAR
-                case 0xA7:
-                case 0xAF: // VARCHAR, CHAR
+                case 0xE7: // NVARCHAR
                 {
                     ushort max = ReadUInt16();
                     Bytes(5); // collation
                     byte[] bytes = max == 0xFFFF ? Plp() : Short();
-                    if (bytes == null) return DBNull.Value;
-                    return type == 0xE7 || type == 0xEF ? Encoding.Unicode.GetString(bytes) : Ansi.GetString(bytes);
+                    return bytes == null ? DBNull.Value : (object)Encoding.Unicode.GetString(bytes);
                 }
-                case 0xA5:
-                case 0xAD: // VARBINARY, BINARY
+                case 0xA5: // VARBINARY
                 {
                     ushort max = ReadUInt16();
                     byte[] bytes = max == 0xFFFF ? Plp() : Short();
@@ -174,14 +119,6 @@ namespace TdsServer
                 default:
                     throw new NotSupportedException("Parameter type 0x" + type.ToString("X2") + " is not served");
             }
-        }
-
-        long Int(int length)
-        {
-            long value = 0;
-            for (int i = 0; i < length; i++)
-                value |= (long)Byte() << (8 * i);
-            return value;
         }
 
         byte[] Short()

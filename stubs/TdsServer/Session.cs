@@ -158,8 +158,6 @@ namespace TdsServer
             {
                 return answer.Error(50000, ex.Message).Done(0xFD, 0x0002, 0, 0).ToArray();
             }
-            if (command == null)
-                return answer.Done(0xFD, 0, 0, 0).ToArray();
             using (command)
             {
                 try
@@ -186,18 +184,12 @@ namespace TdsServer
             }
         }
 
-        static readonly Regex SetOption = new Regex(@"^(\s*SET\s+\w+\s+(ON|OFF)\s*;?)+\s*$", RegexOptions.IgnoreCase);
         static readonly Regex BareName = new Regex(@"^\s*\[?(?:dbo\]?\.\[?)?(\w+)\]?\s*;?\s*$", RegexOptions.IgnoreCase);
         static readonly Regex Exec = new Regex(@"^\s*EXEC(?:UTE)?\s+\[?(?:dbo\]?\.\[?)?(\w+)\]?\s*(.*?)\s*;?\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
-        /// <summary>
-        /// SQL text runs as it is; a procedure's bare name or "EXEC name @a, @b" calls it; SQL
-        /// Server's session options (SET NOCOUNT ON and the like) have no MariaDB meaning.
-        /// </summary>
+        /// <summary>SQL text runs as it is; a procedure's bare name or "EXEC name @a, @b" calls it.</summary>
         MySqlCommand BatchCommand(string sql)
         {
-            if (SetOption.IsMatch(sql))
-                return null;
             Match match = BareName.Match(sql);
             if (match.Success)
                 return new MySqlCommand("CALL " + match.Groups[1].Value + "()", connection);
@@ -217,7 +209,7 @@ namespace TdsServer
 
             if (procedure == "sp_executesql")
             {
-                MySqlCommand command = BatchCommand((string)parameters[0].Value) ?? new MySqlCommand("DO 0", connection);
+                MySqlCommand command = BatchCommand((string)parameters[0].Value);
                 for (int i = 2; i < parameters.Count; i++)
                     command.Parameters.AddWithValue(parameters[i].Key, parameters[i].Value);
                 return command;

@@ -101,7 +101,7 @@ namespace TdsServer
             return this;
         }
 
-        enum Kind { Int, BigInt, Bit, Float, Decimal, DateTime, Binary, Text }
+        enum Kind { Int, BigInt, Decimal, DateTime, Binary, Text }
 
         /// <summary>Column metadata, then every row, then a DONE with the row count.</summary>
         public void ResultSet(MySqlDataReader result)
@@ -134,8 +134,6 @@ namespace TdsServer
                 {
                     case Kind.Int: writer.Write(new byte[] { 0x26, 4 }); break;
                     case Kind.BigInt: writer.Write(new byte[] { 0x26, 8 }); break;
-                    case Kind.Bit: writer.Write(new byte[] { 0x68, 1 }); break;
-                    case Kind.Float: writer.Write(new byte[] { 0x6D, 8 }); break;
                     case Kind.Decimal: writer.Write(new byte[] { 0x6A, 17, 38, scales[i] }); break;
                     case Kind.DateTime: writer.Write(new byte[] { 0x6F, 8 }); break;
                     case Kind.Binary: writer.Write(new byte[] { 0xA5, 0xFF, 0xFF }); break;
@@ -157,14 +155,10 @@ namespace TdsServer
 
         static Kind KindOf(Type type)
         {
-            if (type == typeof(int) || type == typeof(short) || type == typeof(byte) || type == typeof(sbyte) || type == typeof(ushort))
+            if (type == typeof(int))
                 return Kind.Int;
-            if (type == typeof(long) || type == typeof(uint) || type == typeof(ulong))
+            if (type == typeof(long))
                 return Kind.BigInt;
-            if (type == typeof(bool))
-                return Kind.Bit;
-            if (type == typeof(double) || type == typeof(float))
-                return Kind.Float;
             if (type == typeof(decimal))
                 return Kind.Decimal;
             if (type == typeof(DateTime))
@@ -181,8 +175,6 @@ namespace TdsServer
             {
                 case Kind.Int:
                 case Kind.BigInt:
-                case Kind.Bit:
-                case Kind.Float:
                 case Kind.DateTime:
                     if (isNull) { writer.Write((byte)0); return; }
                     break;
@@ -207,8 +199,6 @@ namespace TdsServer
             {
                 case Kind.Int: writer.Write((byte)4); writer.Write(Convert.ToInt32(value)); break;
                 case Kind.BigInt: writer.Write((byte)8); writer.Write(Convert.ToInt64(value)); break;
-                case Kind.Bit: writer.Write((byte)1); writer.Write((byte)((bool)value ? 1 : 0)); break;
-                case Kind.Float: writer.Write((byte)8); writer.Write(Convert.ToDouble(value)); break;
                 case Kind.DateTime:
                     DateTime date = (DateTime)value;
                     writer.Write((byte)8);
