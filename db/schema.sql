@@ -52,11 +52,11 @@ CREATE TABLE OrderDetailed (
     OrderDetailedID INT AUTO_INCREMENT PRIMARY KEY,
     CustomersOrderID INT NOT NULL,
     OrderQty INT,
-    FinishedProductQty INT,
+    FinishedProductQty DECIMAL(18,2),
     FactoryRate DECIMAL(18,2),
-    FactoryPayableAmount BIGINT,
+    FactoryPayableAmount DECIMAL(18,2),
     MAFRate DECIMAL(18,2),
-    MAFAmount BIGINT,
+    MAFAmount DECIMAL(18,2),
     ReceivedAmount BIGINT,
     BillStatus VARCHAR(50),
     Remarks VARCHAR(300),
@@ -244,6 +244,7 @@ END //
 CREATE PROCEDURE sp_SetNewOrderID()
 BEGIN
     INSERT INTO OrderNumbers () VALUES ();
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED) AS OrderID;
 END //
 
 CREATE PROCEDURE sp_GetNewOrderID()
@@ -277,8 +278,8 @@ BEGIN
     FROM CustomersOrder o LEFT JOIN Unit u ON u.UnitID = o.UnitID WHERE o.OrderNo = p_OrderNo;
 END //
 
-CREATE PROCEDURE sp_SetOrderDetailedInfo(IN p_CustomersOrderID INT, IN p_OrderQty INT, IN p_FinishedProductQty INT,
-    IN p_FactoryRate DECIMAL(18,2), IN p_FactoryPayableAmount BIGINT, IN p_MAFRate DECIMAL(18,2), IN p_MAFAmount BIGINT,
+CREATE PROCEDURE sp_SetOrderDetailedInfo(IN p_CustomersOrderID INT, IN p_OrderQty INT, IN p_FinishedProductQty DECIMAL(18,2),
+    IN p_FactoryRate DECIMAL(18,2), IN p_FactoryPayableAmount DECIMAL(18,2), IN p_MAFRate DECIMAL(18,2), IN p_MAFAmount DECIMAL(18,2),
     IN p_ReceivedAmount BIGINT, IN p_BillStatus VARCHAR(50), IN p_Remarks VARCHAR(300), IN p_EntryBy VARCHAR(50))
 BEGIN
     INSERT INTO OrderDetailed (CustomersOrderID, OrderQty, FinishedProductQty, FactoryRate, FactoryPayableAmount,
@@ -288,8 +289,8 @@ BEGIN
     WHERE NOT EXISTS (SELECT 1 FROM OrderDetailed WHERE CustomersOrderID = p_CustomersOrderID);
 END //
 
-CREATE PROCEDURE sp_UpdateOrderDetailedInfo(IN p_OrderDetailedID INT, IN p_FinishedProductQty INT,
-    IN p_MAFRate DECIMAL(18,2), IN p_MAFAmount BIGINT, IN p_ReceivedAmount BIGINT, IN p_BillStatus VARCHAR(50),
+CREATE PROCEDURE sp_UpdateOrderDetailedInfo(IN p_OrderDetailedID INT, IN p_FinishedProductQty DECIMAL(18,2),
+    IN p_MAFRate DECIMAL(18,2), IN p_MAFAmount DECIMAL(18,2), IN p_ReceivedAmount BIGINT, IN p_BillStatus VARCHAR(50),
     IN p_Remarks VARCHAR(300))
 BEGIN
     UPDATE OrderDetailed SET FinishedProductQty = p_FinishedProductQty, MAFRate = p_MAFRate, MAFAmount = p_MAFAmount,

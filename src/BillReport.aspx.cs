@@ -35,7 +35,7 @@ namespace POS
                     GetOrderNo();
                 }
             }
-            catch (Exception ex)
+            catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException))
             {
                 // The message is HTML-encoded before it goes into the alert script, so text from
                 // the exception is not rendered as markup.
@@ -116,9 +116,9 @@ namespace POS
                     startDateValue = "01/01/2000";
                 
                 // A missing end date becomes today's date on the server, in the same MM/dd/yyyy
-                // format the parser expects.
+                // format the parser expects, whatever the server's culture.
                 if (endDateValue == null || endDateValue == "")
-                    endDateValue = DateTime.Now.ToString("MM/dd/yyyy");
+                    endDateValue = DateTime.Now.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
                 // ParseExact accepts only MM/dd/yyyy with the invariant culture and throws
                 // otherwise. The dates are sent on as yyyy-MM-dd, so 12/31/2000 becomes

@@ -87,16 +87,18 @@ namespace POS
                     GetDDLCountry();
                 }
             }
-            catch (Exception ex)
+            catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException))
             {
                 Response.Write("<script>alert('" + Server.HtmlEncode(ex.Message) + "')</script>");
             }
             
         }
 
-        [System.Web.Services.WebMethod]
+        [System.Web.Services.WebMethod(EnableSession = true)]
         public static string ProcessCity(string newCity)
         {
+            if (POS.DLL.BO.SessionManager.userRoleId == Convert.ToString(0))
+                throw new UnauthorizedAccessException("Please sign in.");
             POS.BLL.CustomersAccess blCustomersAccess1 = new POS.BLL.CustomersAccess();
             int strval;
             string strvalmsg = "";
@@ -112,9 +114,11 @@ namespace POS
             return strvalmsg;
         }
 
-        [System.Web.Services.WebMethod]
+        [System.Web.Services.WebMethod(EnableSession = true)]
         public static string ProcessCountry(string newCountry)
         {
+            if (POS.DLL.BO.SessionManager.userRoleId == Convert.ToString(0))
+                throw new UnauthorizedAccessException("Please sign in.");
             POS.BLL.CustomersAccess blCustomersAccess1 = new POS.BLL.CustomersAccess();
             int strval;
             string strvalmsg = "";

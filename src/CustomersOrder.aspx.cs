@@ -106,7 +106,7 @@ namespace POS
                     BindGVCustomersOrder();
                 }
             }
-            catch (Exception ex)
+            catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException))
             {
                 lblCustomersOrderMsg.Text = "Some Error occured.";
                 lblCustomersOrderMsg.ForeColor = System.Drawing.Color.Red;
@@ -114,9 +114,11 @@ namespace POS
             }
         }
 
-        [System.Web.Services.WebMethod]
+        [System.Web.Services.WebMethod(EnableSession = true)]
         public static string ProcessLayer(string newLayer)
         {
+            if (POS.DLL.BO.SessionManager.userRoleId == Convert.ToString(0))
+                throw new UnauthorizedAccessException("Please sign in.");
             POS.BLL.CustomersAccess blCustomersAccess1 = new POS.BLL.CustomersAccess();
             int strval;
             string strvalmsg = "";

@@ -18,7 +18,7 @@ namespace POS
                 }
 
             }
-            catch (Exception ex)
+            catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException))
             {
                 Response.Write("<script>alert('" + Server.HtmlEncode(ex.Message) + "')</script>");
             }

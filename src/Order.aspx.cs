@@ -38,7 +38,7 @@ namespace POS
                     GetAutoOrderID();
                 }
             }
-            catch (Exception ex)
+            catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException))
             {
                 Response.Write("<script>alert('" + Server.HtmlEncode(ex.Message) + "')</script>");
             }
@@ -46,7 +46,7 @@ namespace POS
 
         protected void CreateAutoOrderID()
         {
-            blOrdersAccess.SetNewOrderID();
+            lblOrderID.Text = blOrdersAccess.SetNewOrderID().ToString();
         }
 
         protected void GetAutoOrderID()
@@ -230,6 +230,9 @@ namespace POS
             decimal discountAmount = 0;
             try
             {
+                ViewState["OrderNo"] = null;
+                CreateAutoOrderID();
+                dao.BeginTransaction();
                 foreach (GridViewRow gvrow in GridView1.Rows)
                 {
                     string productName = ((Label)(gvrow.FindControl("lblProductName"))).Text;
@@ -291,10 +294,10 @@ namespace POS
                         bo.EntryBy = _login;
 
                         orderInsertedRowNo = blOrdersAccess.SetOdersInfo(bo);
+                        dao.CommitTransaction();
 
                         ViewState["OrderNo"] = lblOrderID.Text;
 
-                        CreateAutoOrderID();
                         GetAutoOrderID();
 
                     }
@@ -312,6 +315,7 @@ namespace POS
             {
                 dao.Dispose();
             }
+            if (ViewState["OrderNo"] != null)
             {
                 string id = string.Empty;
                 if (ViewState["OrderNo"] != null)

@@ -17,7 +17,7 @@
                 </tr>
                 <tr>
                     <td><asp:Label ID="lblFinishedProductQty" runat="server" Text="Finished Product Qty" /></td>
-                    <td><input type="number" id="txtFinishedProductQty" name="txtFinishedProductQty" oninput="calculate()" />
+                    <td><input type="number" step="any" id="txtFinishedProductQty" name="txtFinishedProductQty" oninput="calculate()" />
                         <asp:Label ID="lblUnit2" runat="server" /></td>
                 </tr>
                 <tr>
@@ -99,8 +99,8 @@
             var qty = parseFloat(document.getElementById('txtFinishedProductQty').value) || 0;
             var factoryRate = parseFloat(document.getElementById('txtFactoryRate').value) || 0;
             var mafRate = parseFloat(document.getElementById('txtMAFRate').value) || 0;
-            document.getElementById('txtFactoryPayableAmount').value = Math.round(qty * factoryRate);
-            document.getElementById('txtMAFAmount').value = Math.round(qty * mafRate);
+            document.getElementById('txtFactoryPayableAmount').value = Math.round(qty * factoryRate * 100) / 100;
+            document.getElementById('txtMAFAmount').value = Math.round(qty * mafRate * 100) / 100;
         }
     </script>
 </asp:Content>

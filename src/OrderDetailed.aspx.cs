@@ -39,7 +39,7 @@ namespace POS
                     BindGVOrderDetailed();
                 }
             }
-            catch (Exception ex)
+            catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException))
             {
                 lblOrderDetailedListMsg.Text = "Some Error occured.";
                 lblOrderDetailedListMsg.ForeColor = System.Drawing.Color.Red;
@@ -212,9 +212,9 @@ namespace POS
 
 
                 boOrderDetailed.OrderDetailedID = valueRowIndex;
-                boOrderDetailed.FinishedProductQty = Convert.ToInt32(txtxFinishedProductQty.Text);
+                boOrderDetailed.FinishedProductQty = Convert.ToDecimal(txtxFinishedProductQty.Text);
                 boOrderDetailed.MAFRate = Convert.ToDecimal(txtMAFRate.Text);
-                boOrderDetailed.MAFAmount = Convert.ToInt64(txtMAFAmount.Text);
+                boOrderDetailed.MAFAmount = Convert.ToDecimal(txtMAFAmount.Text);
                 boOrderDetailed.ReceivedAmount = Convert.ToInt64(txtReceivedAmount.Text);
                 boOrderDetailed.BillStatus = txtBillStatus.Text;
                 boOrderDetailed.Remarks = txtRemarks.Text;
@@ -253,9 +253,11 @@ namespace POS
     [System.Web.Script.Services.ScriptService]
     public class OrdersDetailService : System.Web.Services.WebService
     {
-        [WebMethod]
+        [WebMethod(EnableSession = true)]
         public void GetAllOrders()
         {
+            if (POS.DLL.BO.SessionManager.userRoleId == Convert.ToString(0))
+                throw new UnauthorizedAccessException("Please sign in.");
             List<POS.DLL.BO.OrdersDetailed> OrderDetails = new List<POS.DLL.BO.OrdersDetailed>();
             string constr = ConfigurationManager.ConnectionStrings["POS_DBConnectionString"].ConnectionString;
             using (SqlConnection con = new SqlConnection(constr))
@@ -269,11 +271,11 @@ namespace POS
                     OrderInfo.OrderDetailedID = Convert.ToInt32(sdr["OrderDetailedID"]);
                     OrderInfo.CustomersOrderID = Convert.ToInt32(sdr["CustomersOrderID"]);
                     OrderInfo.OrderQty = Convert.ToInt32(sdr["OrderQty"]);
-                    OrderInfo.FinishedProductQty = Convert.ToInt32(sdr["FinishedProductQty"]);
+                    OrderInfo.FinishedProductQty = Convert.ToDecimal(sdr["FinishedProductQty"]);
                     OrderInfo.FactoryRate = Convert.ToDecimal(sdr["FactoryRate"]);
-                    OrderInfo.FactoryPayableAmount = Convert.ToInt64(sdr["FactoryPayableAmount"]);
+                    OrderInfo.FactoryPayableAmount = Convert.ToDecimal(sdr["FactoryPayableAmount"]);
                     OrderInfo.MAFRate = Convert.ToDecimal(sdr["MAFRate"]);
-                    OrderInfo.MAFAmount = Convert.ToInt64(sdr["MAFAmount"]);
+                    OrderInfo.MAFAmount = Convert.ToDecimal(sdr["MAFAmount"]);
                     OrderDetails.Add(OrderInfo);
                 }
             }

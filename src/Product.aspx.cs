@@ -40,7 +40,7 @@ namespace POS
                     GetAutoPurchaseOrderID();
                 }
             }
-            catch (Exception ex)
+            catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException))
             {
                 Response.Write("<script>alert('" + Server.HtmlEncode(ex.Message) + "')</script>");
             }
@@ -49,9 +49,11 @@ namespace POS
 
       
 
-        [WebMethod]
+        [WebMethod(EnableSession = true)]
         public static string ProcessIT(string newProduct, string categoryID)
         {
+            if (POS.DLL.BO.SessionManager.userRoleId == Convert.ToString(0))
+                throw new UnauthorizedAccessException("Please sign in.");
             ProductsAccess blProductsAccess = new ProductsAccess();
             DropDownListAll blDropDownListAll = new DropDownListAll();
             DropDownList ddlProductslist = new DropDownList();

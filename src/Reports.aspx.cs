@@ -15,6 +15,13 @@ namespace POS
             report.SetDataSource(new POS.BLL.GridViewListAll().FillSellsProductInfo(null));
             CrystalReportViewerSalesProduct.ReportSource = report;
         }
+
+        protected void Page_Unload(object sender, EventArgs e)
+        {
+            ReportDocument report = (ReportDocument)CrystalReportViewerSalesProduct.ReportSource;
+            report.Close();
+            report.Dispose();
+        }
         
     }
 }

@@ -31,7 +31,7 @@ namespace POS
                     BindSellsProductInfo();
                 }
             }
-            catch (Exception ex)
+            catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException))
             {
                 Response.Write("<script>alert('" + Server.HtmlEncode(ex.Message) + "')</script>");
             }
@@ -179,6 +179,7 @@ namespace POS
 
                     if (result == 1)
                     {
+                        txtAlreadyReceiveQty.Text = (alreadyReceiveQty + requiredQty).ToString();
                         lblSellsProductMsg.Text = "New Sells product save successfully";
                         lblSellsProductMsg.ForeColor = System.Drawing.Color.Green;
                     }

@@ -5,6 +5,7 @@ using System.Web.UI.WebControls;
 using System.Data.SqlClient;
 using POS.DLL.BO;
 using POS.BLL;
+using CrystalDecisions.CrystalReports.Engine;
 
 namespace POS
 {
@@ -68,6 +69,16 @@ namespace POS
                 rptViwer.SetDataSource(ds);
                 CRPViewerBill.ReportSource = rptViwer;
 
+            }
+        }
+
+        protected void Page_Unload(object sender, EventArgs e)
+        {
+            ReportDocument report = CRPViewerBill.ReportSource as ReportDocument;
+            if (report != null)
+            {
+                report.Close();
+                report.Dispose();
             }
         }
     }

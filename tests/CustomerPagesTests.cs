@@ -174,11 +174,11 @@ namespace POS.Tests
             Assert.Contains(layer, browser.Options("ddlLayerName").Values);
         }
 
-        static Dictionary<string, string> DetailForm(string finished, string mafRate)
+        static Dictionary<string, string> DetailForm(string finished, string mafRate, string payable = "225")
         {
             return new Dictionary<string, string>
             {
-                { "txtFinishedProductQty", finished }, { "txtFactoryRate", "2.50" }, { "txtFactoryPayableAmount", "225" },
+                { "txtFinishedProductQty", finished }, { "txtFactoryRate", "2.50" }, { "txtFactoryPayableAmount", payable },
                 { "txtMAFRate", mafRate }, { "txtMAFAmount", "270" }, { "txtReceivedAmount", "100" }, { "txtBillStatus", "Due" },
                 { "txtRemarks", "first delivery" }, { "btnOrderDetailed", "Save Order Detailed" }
             };
@@ -209,7 +209,7 @@ namespace POS.Tests
             Assert.Equal("Please Enter your MAF Rate!", browser.Text("lblOrderDetailedMsg"));
             browser.Post(DetailForm("90", "3"));
             Assert.Equal("New Order detailed save successfully", browser.Text("lblOrderDetailedMsg"));
-            Assert.Equal(new[] { orderNo, "100", "90", "2.50", "225", "3.00", "270", "100", "Due", "first delivery" }, browser.Rows("gvOrderDetailedList")[0].Take(10));
+            Assert.Equal(new[] { orderNo, "100", "90.00", "2.50", "225.00", "3.00", "270.00", "100", "Due", "first delivery" }, browser.Rows("gvOrderDetailedList")[0].Take(10));
             browser.Post(DetailForm("90", "3"));
             Assert.Equal("Customers Order already exist", browser.Text("lblOrderDetailedMsg"));
 
@@ -228,11 +228,11 @@ namespace POS.Tests
             string row = "gvOrderDetailedList$ctl02$";
             browser.Click("Update", new Dictionary<string, string>
             {
-                { row + "txtFinishedProductQty", "95" }, { row + "txtMAFRate", "3.5" }, { row + "txtMAFAmount", "333" },
+                { row + "txtFinishedProductQty", "95.5" }, { row + "txtMAFRate", "3.5" }, { row + "txtMAFAmount", "334.25" },
                 { row + "txtReceivedAmount", "300" }, { row + "txtBillStatus", "Paid" }, { row + "txtRemarks", "done" }
             });
             Assert.Equal("Order Detailed information has been updated successfully!", browser.Text("lblOrderDetailedListMsg"));
-            Assert.Equal(new[] { orderNo, "100", "95", "2.50", "225", "3.50", "333", "300", "Paid", "done" }, browser.Rows("gvOrderDetailedList")[0].Take(10));
+            Assert.Equal(new[] { orderNo, "100", "95.50", "2.50", "225.00", "3.50", "334.25", "300", "Paid", "done" }, browser.Rows("gvOrderDetailedList")[0].Take(10));
         }
 
         [Fact]
@@ -241,10 +241,10 @@ namespace POS.Tests
             Browser browser = new Browser();
             string orderNo = AddCustomersOrder(browser, "77", "4.25");
             string order = ChooseOrder(browser, orderNo);
-            browser.Post(DetailForm("70", "3"));
+            browser.Post(DetailForm("70.5", "3", "176.25"));
             string json = browser.PostPlain("OrdersDetailService.asmx/GetAllOrders");
             Assert.StartsWith("[{\"OrderDetailedID\":", json);
-            Assert.Contains("\"CustomersOrderID\":" + order + ",\"OrderQty\":77,\"FinishedProductQty\":70,", json);
+            Assert.Contains("\"CustomersOrderID\":" + order + ",\"OrderQty\":77,\"FinishedProductQty\":70.50,\"FactoryRate\":2.50,\"FactoryPayableAmount\":176.25,", json);
         }
     }
 }

@@ -38,6 +38,24 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void PageMethodsAndServiceRefuseAVisitorWithoutSession()
+        {
+            Browser visitor = new Browser(signIn: false);
+            string name = CustomerPagesTests.Unique("Visitor");
+            Assert.Contains("Please sign in.", visitor.CallPageMethod("Customers.aspx", "ProcessCity", "{\"newCity\":\"" + name + "\"}"));
+            Assert.Contains("Please sign in.", visitor.CallPageMethod("Customers.aspx", "ProcessCountry", "{\"newCountry\":\"" + name + "\"}"));
+            Assert.Contains("Please sign in.", visitor.CallPageMethod("CustomersOrder.aspx", "ProcessLayer", "{\"newLayer\":\"" + name + "\"}"));
+            Assert.Contains("Please sign in.", visitor.CallPageMethod("Product.aspx", "ProcessIT", "{\"newProduct\":\"" + name + "\",\"categoryID\":\"1\"}"));
+            Assert.Contains("Please sign in.", visitor.PostPlain("OrdersDetailService.asmx/GetAllOrders"));
+
+            Browser browser = new Browser();
+            browser.Get("Customers.aspx");
+            Assert.DoesNotContain(name, browser.Page);
+            browser.Get("CustomersOrder.aspx");
+            Assert.DoesNotContain(name, browser.Page);
+        }
+
+        [Fact]
         public void FailingProcedureRaisesDAOException()
         {
             // The SQL Server stand-in answers a failing statement with a SQL error, which SqlHelper turns into its DAOException.
@@ -46,6 +64,7 @@ namespace POS.Tests
             {
                 DAOException error = Assert.Throws<DAOException>(() => helper.ExecuteNonQueryR("sp_NoSuchProcedure", new Hashtable()));
                 Assert.Contains("sp_NoSuchProcedure", error.Message);
+                Assert.Throws<DAOException>(() => helper.ExecuteSqlQueryDataTable("SELECT * FROM NoSuchTable"));
             }
             finally
             {

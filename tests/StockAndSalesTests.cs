@@ -56,12 +56,32 @@ namespace POS.Tests
             browser.PostBack("ddlPOID", "", new Dictionary<string, string> { { "ddlPOID", purchase.PurchaseOrderNo } });
         }
 
-        internal static void Sell(Browser browser, string quantity)
+        internal static void Sell(Browser browser, string quantity, string price = null)
         {
-            browser.Post(new Dictionary<string, string>
+            var form = new Dictionary<string, string>
             {
                 { "txtRequiredQuantity", quantity }, { "txtProfitPercentage", "10" }, { "txtSellsPrice", "13.75" },
                 { "txtVatAndTax", "1" }, { "btnSellsProductSubmit", "Save Sale" }
+            };
+            if (price != null)
+                form["txtPrice"] = price;
+            browser.Post(form);
+        }
+
+        /// <summary>Ticks the purchase's product in the products grid of Order.aspx.</summary>
+        static void Tick(Browser browser, Purchase purchase)
+        {
+            browser.PostBack("ddlCategorylist", "", new Dictionary<string, string> { { "ddlCategorylist", purchase.CategoryID } });
+            string tick = browser.FieldName("chkSelect").Replace(Browser.Content, "");
+            browser.PostBack(tick, "", new Dictionary<string, string> { { tick, "on" } });
+        }
+
+        static void SubmitOrder(Browser browser, string quantity, string discount)
+        {
+            browser.Post(new Dictionary<string, string>
+            {
+                { browser.FieldName("txtReqQty"), quantity }, { browser.FieldName("txtDisQty"), discount },
+                { "txtCustomerName", "Walk-in" }, { "btnOrder", "Place Order" }
             });
         }
 
@@ -70,14 +90,8 @@ namespace POS.Tests
         {
             browser.Get("Order.aspx");
             string orderNo = browser.Text("lblOrderID");
-            browser.PostBack("ddlCategorylist", "", new Dictionary<string, string> { { "ddlCategorylist", purchase.CategoryID } });
-            string tick = browser.FieldName("chkSelect").Replace(Browser.Content, "");
-            browser.PostBack(tick, "", new Dictionary<string, string> { { tick, "on" } });
-            browser.Post(new Dictionary<string, string>
-            {
-                { browser.FieldName("txtReqQty"), quantity }, { browser.FieldName("txtDisQty"), discount },
-                { "txtCustomerName", "Walk-in" }, { "btnOrder", "Place Order" }
-            });
+            Tick(browser, purchase);
+            SubmitOrder(browser, quantity, discount);
             return orderNo;
         }
 
@@ -163,6 +177,8 @@ namespace POS.Tests
             Assert.Equal(new[] { purchase.Category, purchase.Product, purchase.Code, purchase.PurchaseOrderNo, "Supplier", "30" },
                 browser.Row("gvSellsProduct", purchase.Code).Skip(1).Take(6));
 
+            Sell(browser, "21", "12.50");
+            Assert.Equal("Required quantity doesn't exceeds purchase quantity.", browser.Text("lblSellsProductMsg"));
             ChoosePurchase(browser, purchase);
             Assert.Equal("30", browser.Value("txtAlreadyReceiveQty"));
             Sell(browser, "21");
@@ -182,6 +198,41 @@ namespace POS.Tests
             browser.PostBack("ddlCategorylist", "", new Dictionary<string, string> { { "ddlCategorylist", purchase.CategoryID } });
             Assert.Equal(new[] { purchase.PurchaseOrderNo, purchase.Product, purchase.Code, "45", "12.50" }, browser.Row("gvProducs", purchase.Code).Skip(1));
             Assert.Equal(new[] { orderNo, "0", "Walk-in", "62.50", "2.00", "60.50" }, browser.Rows("gvCustomers").First(cells => cells[1] == orderNo).Skip(1).Take(6));
+        }
+
+        [Fact]
+        public void TwoCashiersOnTheOrderPageSaveDifferentOrderNumbers()
+        {
+            Browser first = new Browser(), second = new Browser();
+            Purchase purchase = AddPurchase(first, "50", "12.50");
+            first.Get("Order.aspx");
+            second.Get("Order.aspx");
+            Assert.Equal(first.Text("lblOrderID"), second.Text("lblOrderID"));
+            Tick(first, purchase);
+            Tick(second, purchase);
+            SubmitOrder(first, "1", "0");
+            SubmitOrder(second, "1", "0");
+            Assert.EndsWith(" is save successfully.", second.Text("lblShowMsg"));
+            Assert.NotEqual(first.Text("lblShowMsg"), second.Text("lblShowMsg"));
+        }
+
+        [Fact]
+        public void OrderWithABadLineSavesNoneOfItsLinesAndShowsNoSuccess()
+        {
+            Browser browser = new Browser();
+            Purchase kept = AddPurchase(browser, "50", "12.50"), other = AddPurchase(browser, "40", "3.00");
+            browser.Get("Order.aspx");
+            Tick(browser, kept);
+            Tick(browser, other);
+            browser.Post(new Dictionary<string, string>
+            {
+                { "GridView1$ctl02$txtReqQty", "5" }, { "GridView1$ctl03$txtReqQty", "five" },
+                { "txtCustomerName", "Walk-in" }, { "btnOrder", "Place Order" }
+            });
+            Assert.Equal("", browser.Text("lblShowMsg") ?? "");
+            browser.Get("Order.aspx");
+            browser.PostBack("ddlCategorylist", "", new Dictionary<string, string> { { "ddlCategorylist", kept.CategoryID } });
+            Assert.Equal("50", browser.Row("gvProducs", kept.Code)[4]);
         }
 
         [Fact]

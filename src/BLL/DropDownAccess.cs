@@ -890,9 +890,8 @@ namespace POS.BLL
 
             try
             {
-                // Three name parts are joined with spaces; a NULL middle_name normally makes
-                // employeeName NULL for that row.
-                string SQL01 = string.Format(@"select employeeID,first_name+' '+middle_name+' '+last_name as employeeName from employees");
+                // Three name parts are joined with spaces; a NULL middle_name is left out.
+                string SQL01 = string.Format(@"select employeeID,first_name+' '+ISNULL(middle_name+' ','')+last_name as employeeName from employees");
                 dt = acess.ExecuteSqlQueryDataTable(SQL01);
                 return dt;
 

@@ -17,9 +17,9 @@ namespace POS.BLL
     public class GridViewListAll
     {
         SqlConnection con;
-        SqlCommand com;
-        SqlDataAdapter sqlda;
-        DataSet ds;
+        SqlCommand com = new SqlCommand();
+        SqlDataAdapter sqlda = new SqlDataAdapter();
+        DataSet ds = new DataSet();
         DataTable dt;
 
         /// <summary>
@@ -1299,8 +1299,7 @@ namespace POS.BLL
         }
 
         /// <summary>
-        /// Edits a news item. Here both title and details are VarChar(50), so text longer than 50
-        /// characters is cut, unlike in AddNews.
+        /// Edits a news item. Title and details are sent as Text, as in AddNews.
         /// </summary>
         public void UpdateSchoolNews(int newsid, string newsTitle, string newsDetails)
         {
@@ -1314,8 +1313,8 @@ namespace POS.BLL
                 com.CommandType = CommandType.StoredProcedure;
                 com.Parameters.Add(new SqlParameter("@newsID", SqlDbType.Int));
                 com.Parameters.Add(new SqlParameter("@status", SqlDbType.VarChar, 50));
-                com.Parameters.Add(new SqlParameter("@newsTitle", SqlDbType.VarChar, 50));
-                com.Parameters.Add(new SqlParameter("@newsDetails", SqlDbType.VarChar, 50));
+                com.Parameters.Add(new SqlParameter("@newsTitle", SqlDbType.Text));
+                com.Parameters.Add(new SqlParameter("@newsDetails", SqlDbType.Text));
                 com.Parameters["@newsID"].Value = Convert.ToInt32(newsid.ToString());
                 com.Parameters["@status"].Value = "Update";
                 com.Parameters["@newsTitle"].Value = (newsTitle);

@@ -28,7 +28,7 @@ namespace POS.BLL
         }
 
         /// <summary>
-        /// Takes the next order number
+        /// Takes the next order number and returns it
         /// </summary>
         public int SetNewOrderID()
         {
@@ -36,7 +36,7 @@ namespace POS.BLL
             SqlHelper sh = new SqlHelper();
             try
             {
-                result = sh.ExecuteNonQueryR("sp_SetNewOrderID", null);
+                result = sh.ExecuteScalarReturn("sp_SetNewOrderID", null);
             }
             catch (Exception ex)
             {

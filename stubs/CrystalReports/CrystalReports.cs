@@ -84,6 +84,12 @@ namespace CrystalDecisions.CrystalReports.Engine
         {
             DataSource = dataSet;
         }
+
+        /// <summary>Lets go of the report's data.</summary>
+        public void Close()
+        {
+            DataSource = null;
+        }
     }
 
     public class ReportClass : ReportDocument

@@ -11,11 +11,12 @@ namespace TdsServer
 {
     public class Session
     {
-        const byte SqlBatch = 0x01, Rpc = 0x03, Reply = 0x04, Attention = 0x06, Login7 = 0x10, PreLogin = 0x12;
+        const byte SqlBatch = 0x01, Rpc = 0x03, Reply = 0x04, Attention = 0x06, TransactionManager = 0x0E, Login7 = 0x10, PreLogin = 0x12;
         const int OutPacketSize = 4096;
 
         readonly Stream stream;
         MySqlConnection connection;
+        long transaction;
 
         public Session(Stream stream)
         {
@@ -36,6 +37,7 @@ namespace TdsServer
                         case Login7: Send(Login(message)); break;
                         case SqlBatch: Send(Run(message, false)); break;
                         case Rpc: Send(Run(message, true)); break;
+                        case TransactionManager: Send(Transaction(message)); break;
                         case Attention: Send(new TokenWriter().Done(0xFD, 0x0020, 0, 0).ToArray()); break;
                         default: throw new InvalidDataException("TDS message type " + type + " is not served");
                     }
@@ -182,6 +184,27 @@ namespace TdsServer
                     return answer.Error(50000 + ex.Number, ex.Message).Done(0xFD, 0x0002, 0, 0).ToArray();
                 }
             }
+        }
+
+        /// <summary>A transaction manager request: begin (5), commit (7) or rollback (8) of a local transaction.</summary>
+        byte[] Transaction(byte[] message)
+        {
+            RequestReader reader = new RequestReader(message);
+            reader.SkipAllHeaders();
+            ushort request = reader.ReadUInt16();
+            TokenWriter answer = new TokenWriter();
+            try
+            {
+                using (MySqlCommand command = new MySqlCommand(request == 5 ? "START TRANSACTION" : request == 7 ? "COMMIT" : "ROLLBACK", connection))
+                    command.ExecuteNonQuery();
+            }
+            catch (MySqlException ex)
+            {
+                return answer.Error(50000 + ex.Number, ex.Message).Done(0xFD, 0x0002, 0, 0).ToArray();
+            }
+            if (request == 5)
+                transaction++;
+            return answer.TransactionChange((byte)(request == 5 ? 8 : request == 7 ? 9 : 10), transaction).Done(0xFD, 0, 0, 0).ToArray();
         }
 
         static readonly Regex BareName = new Regex(@"^\s*\[?(?:dbo\]?\.\[?)?(\w+)\]?\s*;?\s*$", RegexOptions.IgnoreCase);

@@ -46,6 +46,21 @@ namespace TdsServer
             return this;
         }
 
+        /// <summary>A transaction's begin (8), commit (9) or rollback (10), with its descriptor.</summary>
+        public TokenWriter TransactionChange(byte type, long descriptor)
+        {
+            writer.Write((byte)0xE3);
+            writer.Write((ushort)11);
+            writer.Write(type);
+            writer.Write((byte)(type == 8 ? 8 : 0));
+            if (type == 8)
+                writer.Write(descriptor);
+            writer.Write((byte)(type == 8 ? 0 : 8));
+            if (type != 8)
+                writer.Write(descriptor);
+            return this;
+        }
+
         public TokenWriter Collation()
         {
             writer.Write((byte)0xE3);

@@ -23,25 +23,25 @@ namespace POS.DLL.BO
 
         public static string userRegtrationId
         {
-            get { return HttpContext.Current.Session["userRegtrationId"].ToString(); }
+            get { return Convert.ToString(HttpContext.Current.Session["userRegtrationId"]); }
             set { HttpContext.Current.Session["userRegtrationId"] = value; }
         }
 
         public static string UserName
         {
-            get { return HttpContext.Current.Session["UserName"].ToString(); }
+            get { return Convert.ToString(HttpContext.Current.Session["UserName"]); }
             set { HttpContext.Current.Session["UserName"] = value; }
         }
 
         public static string UserEmail
         {
-            get { return HttpContext.Current.Session["UserEmail"].ToString(); }
+            get { return Convert.ToString(HttpContext.Current.Session["UserEmail"]); }
             set { HttpContext.Current.Session["UserEmail"] = value; }
         }
 
         public static string UserPassword
         {
-            get { return HttpContext.Current.Session["UserPassword"].ToString(); }
+            get { return Convert.ToString(HttpContext.Current.Session["UserPassword"]); }
             set { HttpContext.Current.Session["UserPassword"] = value; }
         }
 
@@ -62,19 +62,19 @@ namespace POS.DLL.BO
 
         public static string studentId
         {
-            get { return HttpContext.Current.Session["studentId"].ToString(); }
+            get { return Convert.ToString(HttpContext.Current.Session["studentId"]); }
             set { HttpContext.Current.Session["studentId"] = value; }
         }
 
         public static string ErrorMessage
         {
-            get { return HttpContext.Current.Session["ErrorMessage"].ToString(); }
+            get { return Convert.ToString(HttpContext.Current.Session["ErrorMessage"]); }
             set { HttpContext.Current.Session["ErrorMessage"] = value; }
         }
 
         public static string userBillReport
         {
-            get { return HttpContext.Current.Session["userBillReport"].ToString(); }
+            get { return Convert.ToString(HttpContext.Current.Session["userBillReport"]); }
             set { HttpContext.Current.Session["userBillReport"] = value; }
         }
 

@@ -34,7 +34,7 @@ namespace POS.DLL.DAL
         public void Dispose()
         {
             Dispose(true);
-            GC.SuppressFinalize(true);
+            GC.SuppressFinalize(this);
         }
 
         protected virtual void Dispose(bool disposing)
@@ -44,6 +44,8 @@ namespace POS.DLL.DAL
             {
                 if (dbAdapter.SelectCommand != null)
                 {
+                    if (dbAdapter.SelectCommand.Transaction != null)
+                        dbAdapter.SelectCommand.Transaction.Dispose();
                     if (dbAdapter.SelectCommand.Connection != null)
                         dbAdapter.SelectCommand.Connection.Dispose();
                     dbAdapter.SelectCommand.Dispose();
@@ -51,6 +53,16 @@ namespace POS.DLL.DAL
                 dbAdapter.Dispose();
                 dbAdapter = null;
             }
+        }
+
+        public void BeginTransaction()
+        {
+            dbAdapter.SelectCommand.Transaction = dbAdapter.SelectCommand.Connection.BeginTransaction();
+        }
+
+        public void CommitTransaction()
+        {
+            dbAdapter.SelectCommand.Transaction.Commit();
         }
 
         public void ExecuteNonQuery(string sql)
@@ -264,8 +276,13 @@ namespace POS.DLL.DAL
             {
                 dbAdapter.Fill(dataSet);
             }
-            catch (Exception)
+            catch (Exception dbException)
             {
+                string strMessage =
+                    "An error occured calling " +
+                    strProcedureName + ": " +
+                    dbException.Message;
+                throw new DAOException(strMessage, dbException);
             }
             return (dataSet);
         }
@@ -285,8 +302,13 @@ namespace POS.DLL.DAL
             {
                 dbAdapter.Fill(dataTable);
             }
-            catch (Exception)
+            catch (Exception dbException)
             {
+                string strMessage =
+                    "An error occured calling " +
+                    strProcedureName + ": " +
+                    dbException.Message;
+                throw new DAOException(strMessage, dbException);
             }
             return (dataTable);
         }
@@ -305,8 +327,12 @@ namespace POS.DLL.DAL
             {
                 dbAdapter.Fill(dataTable);
             }
-            catch (Exception)
+            catch (Exception dbException)
             {
+                string strMessage =
+                    "An error occured running sql :" +
+                    dbException.Message;
+                throw new DAOException(strMessage, dbException);
             }
             return dataTable;
         }
