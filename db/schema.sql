@@ -404,7 +404,7 @@ CREATE PROCEDURE sp_SetOrderDetailList(IN p_OrderNo INT, IN p_ProductName VARCHA
 BEGIN
     INSERT INTO OrderDetailList (OrderNo, ProductName, ProductCode, Price, RequiredQty, Netprice, DiscountAmount, PurchaseOrderNo)
     VALUES (p_OrderNo, p_ProductName, p_ProductCode, p_Price, p_RequiredQty, p_Netprice, p_DiscountAmount, p_PurchaseOrderNo);
-    UPDATE ProductDetail SET StockQuantity = p_StockQuantity WHERE PurchaseOrderNo = p_PurchaseOrderNo;
+    UPDATE ProductDetail SET StockQuantity = StockQuantity - p_RequiredQty WHERE PurchaseOrderNo = p_PurchaseOrderNo;
 END //
 
 CREATE PROCEDURE sp_SetOrdersInfo(IN p_OrderNo INT, IN p_CustomerID INT, IN p_CustomerName VARCHAR(200),

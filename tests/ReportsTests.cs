@@ -11,6 +11,8 @@ namespace POS.Tests
         public void BillShowsTheLinesOfTheChosenOrder()
         {
             Browser browser = new Browser();
+            browser.Get("ShowBillReport.aspx");
+            Assert.DoesNotContain("Exception", browser.Page);
             StockAndSalesTests.Purchase purchase = StockAndSalesTests.AddPurchase(browser, "50", "12.50");
             string orderNo = StockAndSalesTests.PlaceOrder(browser, purchase, "4", "1");
             browser.Get("BillReport.aspx");

@@ -214,6 +214,9 @@ namespace POS.Tests
             SubmitOrder(second, "1", "0");
             Assert.EndsWith(" is save successfully.", second.Text("lblShowMsg"));
             Assert.NotEqual(first.Text("lblShowMsg"), second.Text("lblShowMsg"));
+            first.Get("Order.aspx");
+            first.PostBack("ddlCategorylist", "", new Dictionary<string, string> { { "ddlCategorylist", purchase.CategoryID } });
+            Assert.Equal("48", first.Row("gvProducs", purchase.Code)[4]);
         }
 
         [Fact]
