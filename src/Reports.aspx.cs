@@ -18,9 +18,12 @@ namespace POS
 
         protected void Page_Unload(object sender, EventArgs e)
         {
-            ReportDocument report = (ReportDocument)CrystalReportViewerSalesProduct.ReportSource;
-            report.Close();
-            report.Dispose();
+            ReportDocument report = CrystalReportViewerSalesProduct.ReportSource as ReportDocument;
+            if (report != null)
+            {
+                report.Close();
+                report.Dispose();
+            }
         }
         
     }
