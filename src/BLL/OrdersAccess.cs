@@ -16,15 +16,7 @@ namespace POS.BLL
         /// </summary>
         public DataTable GetOrderNo()
         {
-            SqlHelper sh = new SqlHelper();
-            try
-            {
-                return sh.ExecuteSqlQueryDataTable("sp_GetOrderNo");
-            }
-            finally
-            {
-                sh.Dispose();
-            }
+            return GridViewInfoAccess.Read("sp_GetOrderNo");
         }
 
         /// <summary>
@@ -54,15 +46,7 @@ namespace POS.BLL
         /// </summary>
         public DataTable GetNewOrderID()
         {
-            SqlHelper sh = new SqlHelper();
-            try
-            {
-                return sh.ExecuteSqlQueryDataTable("sp_GetNewOrderID");
-            }
-            finally
-            {
-                sh.Dispose();
-            }
+            return GridViewInfoAccess.Read("sp_GetNewOrderID");
         }
 
         /// <summary>

@@ -36,15 +36,7 @@ namespace POS.BLL
         /// </summary>
         public DataTable GetNewPurchaseOrderID()
         {
-            SqlHelper sh = new SqlHelper();
-            try
-            {
-                return sh.ExecuteSqlQueryDataTable("sp_GetNewPurchaseOrderID");
-            }
-            finally
-            {
-                sh.Dispose();
-            }
+            return GridViewInfoAccess.Read("sp_GetNewPurchaseOrderID");
         }
     }
 }
