@@ -1,6 +1,5 @@
 namespace POS
 {
-    using DLL.BO;
     using System;
     using System.Data;
     using System.Web;
@@ -149,7 +148,6 @@ namespace POS
                 DataSet dataset = new DataSet();
                 lblCustomerListMsg.Text = string.Empty;
                 dataset = blGridViewAll.FillCustomerInfo(gvCustomersList);
-                int rowcount = dataset.Tables[0].Rows.Count;
                 if (dataset.Tables[0].Rows.Count > 0)
                 {
                     gvCustomersList.DataSource = dataset;
@@ -160,7 +158,6 @@ namespace POS
                     dataset.Tables[0].Rows.Add(dataset.Tables[0].NewRow());
                     gvCustomersList.DataSource = dataset;
                     gvCustomersList.DataBind();
-                    int columncount = gvCustomersList.Rows[0].Cells.Count;
                     lblCustomerListMsg.Text = " No data found !!!";
                     lblCustomerListMsg.ForeColor = System.Drawing.Color.Red;                    
                 }

@@ -1,6 +1,5 @@
 namespace POS
 {
-    using DLL.BO;
     using System;
     using System.Data;
     using System.Web;
@@ -166,7 +165,6 @@ namespace POS
                 DataSet dataset = new DataSet();
                 lblCustomersOrderListMsg.Text = string.Empty;
                 dataset = blGridViewAll.FillCustomersOrderInfo(gvCustomersOrderList);
-                int rowcount = dataset.Tables[0].Rows.Count;
                 if (dataset.Tables[0].Rows.Count > 0)
                 {
                     gvCustomersOrderList.DataSource = dataset;
@@ -177,7 +175,6 @@ namespace POS
                     dataset.Tables[0].Rows.Add(dataset.Tables[0].NewRow());
                     gvCustomersOrderList.DataSource = dataset;
                     gvCustomersOrderList.DataBind();
-                    int columncount = gvCustomersOrderList.Rows[0].Cells.Count;
                     lblCustomersOrderListMsg.Text = " No data found !!!";
                     lblCustomersOrderListMsg.ForeColor = System.Drawing.Color.Red;
                 }

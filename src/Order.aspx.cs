@@ -68,8 +68,6 @@ namespace POS
 
                 dsCategory = blGridViewAll.FillOrderInfo(gvCustomers);
 
-                int totalRow = dsCategory.Tables[0].Rows.Count;
-
                 if (dsCategory.Tables[0].Rows.Count > 0)
                 {
                     gvCustomers.DataSource = dsCategory;
@@ -80,7 +78,6 @@ namespace POS
                     dsCategory.Tables[0].Rows.Add(dsCategory.Tables[0].NewRow());
                     gvCustomers.DataSource = dsCategory;
                     gvCustomers.DataBind();
-                    int columncount = gvCustomers.Rows[0].Cells.Count;
 
                     lblCustomersMsg.Text = " No data found !!!";
                     lblCustomersMsg.ForeColor = Color.Red;
@@ -214,7 +211,7 @@ namespace POS
                 }
                 else
                 {
-                    dt = @remove(this.gvProducs.Rows[i], dt);
+                    dt = remove(this.gvProducs.Rows[i], dt);
                 }
             }
 

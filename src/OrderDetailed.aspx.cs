@@ -59,7 +59,6 @@ namespace POS
                 DataSet ds = new DataSet();
                 lblOrderDetailedListMsg.Text = string.Empty;
                 ds = blGridViewAll.FillOrderDetailedInfo(gvOrderDetailedList);
-                int RowCount = ds.Tables[0].Rows.Count;
                 if (ds.Tables[0].Rows.Count > 0)
                 {
                     this.gvOrderDetailedList.DataSource = ds;
@@ -70,7 +69,6 @@ namespace POS
                     ds.Tables[0].Rows.Add(ds.Tables[0].NewRow());
                     this.gvOrderDetailedList.DataSource = ds;
                     this.gvOrderDetailedList.DataBind();
-                    int columncount = gvOrderDetailedList.Rows[0].Cells.Count;
                     lblOrderDetailedListMsg.Text = " No data found !!!";
                     lblOrderDetailedListMsg.ForeColor = System.Drawing.Color.Red;
                 }
@@ -93,8 +91,7 @@ namespace POS
                 lblUnit.Text = dt.Rows[0]["UnitName"].ToString();
                 lblUnit2.Text = dt.Rows[0]["UnitName"].ToString();
 
-                string TextValueOne = dt.Rows[0]["FactoryRate"].ToString();
-                InputValue = TextValueOne;
+                InputValue = dt.Rows[0]["FactoryRate"].ToString();
             }
         }
 

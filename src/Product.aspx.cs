@@ -83,7 +83,6 @@ namespace POS
             {
                 DataSet ds = new DataSet();
                 ds = blGridViewAll.FillCategoryInfo(gvCategory);
-                int RowCount = ds.Tables[0].Rows.Count;
                 if (ds.Tables[0].Rows.Count > 0)
                 {
                     this.gvCategory.DataSource = ds;
@@ -94,7 +93,6 @@ namespace POS
                     ds.Tables[0].Rows.Add(ds.Tables[0].NewRow());
                     this.gvCategory.DataSource = ds;
                     this.gvCategory.DataBind();
-                    int columncount = gvCategory.Rows[0].Cells.Count;
                     lblCategoryMsg.Text = " No data found !!!";
                 }
                 blDropDownListAll.GetCategoryInfo(ddlCategorylist);
@@ -132,7 +130,6 @@ namespace POS
             {
                 DataSet ds = new DataSet();
                 ds = blGridViewAll.FillProductInfo(gvProduct);
-                int RowCount = ds.Tables[0].Rows.Count;
                 if (ds.Tables[0].Rows.Count > 0)
                 {
                     this.gvProduct.DataSource = ds;
@@ -143,7 +140,6 @@ namespace POS
                     ds.Tables[0].Rows.Add(ds.Tables[0].NewRow());
                     this.gvProduct.DataSource = ds;
                     this.gvProduct.DataBind();
-                    int columncount = gvProduct.Rows[0].Cells.Count;
                     lblProductMsg.Text = " No data found !!!";
                 }
             }

@@ -68,8 +68,6 @@ namespace POS
         {
             try
             {
-                DataTable CCIInfo = new DataTable();
-
                 if (ddlProductlist.SelectedIndex > 0)
                 {
 
@@ -91,8 +89,6 @@ namespace POS
         {
             try
             {
-                DataTable CCIInfo = new DataTable();
-
                 if (ddlProductCode.SelectedIndex > 0)
                 {
                     blDropDownListAll.GetProductCodeWisePOOrder(ddlPOID, ddlProductCode.SelectedItem.ToString());
@@ -230,7 +226,6 @@ namespace POS
                 DataSet CATInfo = new DataSet();
                 lblSellsProductListMsg.Text = string.Empty;
                 CATInfo = blGridViewAll.FillSellsProductInfo(gvSellsProduct);
-                int colCount = CATInfo.Tables[0].Rows.Count;
 
                 if (CATInfo.Tables[0].Rows.Count > 0)
                 {
@@ -242,7 +237,6 @@ namespace POS
                     CATInfo.Tables[0].Rows.Add(CATInfo.Tables[0].NewRow());
                     gvSellsProduct.DataSource = CATInfo;
                     gvSellsProduct.DataBind();
-                    int columnCount = gvSellsProduct.Rows[0].Cells.Count;
 
                     lblSellsProductListMsg.Text = " No data found !!!";
                 }

@@ -288,9 +288,7 @@ namespace POS.BLL
                 // "Display" must match the branch name inside sp_Subject exactly; any other text
                 // selects a different action or none.
                 com.Parameters["@status"].Value = "Display";
-                // classid is already an int, so this round trip through a string gives back the
-                // same value.
-                com.Parameters["@classID"].Value = Convert.ToInt32(classid.ToString());
+                com.Parameters["@classID"].Value = classid;
                 sqlda = new SqlDataAdapter(com);
                 ds = new DataSet();
                 sqlda.Fill(ds);
@@ -845,12 +843,10 @@ namespace POS.BLL
                 com.Parameters.Add(new SqlParameter("@examID", SqlDbType.Int));
                 com.Parameters.Add(new SqlParameter("@status", SqlDbType.VarChar, 50));
                 com.Parameters["@status"].Value = "Display";
-                // These int-to-string-to-int conversions leave the values unchanged; for int input
-                // they cannot fail.
-                com.Parameters["@classID"].Value = Convert.ToInt32(classId.ToString()); ;
-                com.Parameters["@sectionID"].Value = Convert.ToInt32(sectionId.ToString());
-                com.Parameters["@subjectID"].Value = Convert.ToInt32(subjectId.ToString());
-                com.Parameters["@examID"].Value = Convert.ToInt32(examid.ToString());
+                com.Parameters["@classID"].Value = classId;
+                com.Parameters["@sectionID"].Value = sectionId;
+                com.Parameters["@subjectID"].Value = subjectId;
+                com.Parameters["@examID"].Value = examid;
                 sqlda = new SqlDataAdapter(com);
                 ds = new DataSet();
                 sqlda.Fill(ds);
@@ -1276,7 +1272,7 @@ namespace POS.BLL
                 com.Parameters.Add(new SqlParameter("@newsID", SqlDbType.Int));
                 com.Parameters.Add(new SqlParameter("@status", SqlDbType.VarChar, 50));
                 com.Parameters["@status"].Value = "SingleDisplay";
-                com.Parameters["@newsID"].Value = Convert.ToInt32(newsid.ToString());
+                com.Parameters["@newsID"].Value = newsid;
 
                 sqlda = new SqlDataAdapter(com);
                 ds = new DataSet();
@@ -1315,7 +1311,7 @@ namespace POS.BLL
                 com.Parameters.Add(new SqlParameter("@status", SqlDbType.VarChar, 50));
                 com.Parameters.Add(new SqlParameter("@newsTitle", SqlDbType.Text));
                 com.Parameters.Add(new SqlParameter("@newsDetails", SqlDbType.Text));
-                com.Parameters["@newsID"].Value = Convert.ToInt32(newsid.ToString());
+                com.Parameters["@newsID"].Value = newsid;
                 com.Parameters["@status"].Value = "Update";
                 com.Parameters["@newsTitle"].Value = (newsTitle);
                 com.Parameters["@newsDetails"].Value = (newsDetails);
