@@ -98,19 +98,19 @@ namespace POS
         {
             if (POS.DLL.BO.SessionManager.userRoleId == Convert.ToString(0))
                 throw new UnauthorizedAccessException("Please sign in.");
-            POS.BLL.CustomersAccess blCustomersAccess1 = new POS.BLL.CustomersAccess();
-            int strval;
-            string strvalmsg = "";
-            strval = blCustomersAccess1.CreateNewCity(newCity);
-            if (strval == 1)
+            POS.BLL.CustomersAccess blCustomersAccess = new POS.BLL.CustomersAccess();
+            int myResult;
+            string myResultString = "";
+            myResult = blCustomersAccess.CreateNewCity(newCity);
+            if (myResult == 1)
             {
-                strvalmsg = "New City " + newCity + " save successfully.";
+                myResultString = "New City " + newCity + " save successfully.";
             }
             else
             {
-                strvalmsg = "City " + newCity + " already exist.";
+                myResultString = "City " + newCity + " already exist.";
             }
-            return strvalmsg;
+            return myResultString;
         }
 
         [System.Web.Services.WebMethod(EnableSession = true)]
@@ -118,19 +118,19 @@ namespace POS
         {
             if (POS.DLL.BO.SessionManager.userRoleId == Convert.ToString(0))
                 throw new UnauthorizedAccessException("Please sign in.");
-            POS.BLL.CustomersAccess blCustomersAccess1 = new POS.BLL.CustomersAccess();
-            int strval;
-            string strvalmsg = "";
-            strval = blCustomersAccess1.CreateNewCountry(newCountry);
-            if (strval == 1)
+            POS.BLL.CustomersAccess blCustomersAccess = new POS.BLL.CustomersAccess();
+            int myResult;
+            string myResultString = "";
+            myResult = blCustomersAccess.CreateNewCountry(newCountry);
+            if (myResult == 1)
             {
-                strvalmsg = "New Country " + newCountry + " save successfully.";
+                myResultString = "New Country " + newCountry + " save successfully.";
             }
             else
             {
-                strvalmsg = "Country " + newCountry + " already exist.";
+                myResultString = "Country " + newCountry + " already exist.";
             }
-            return strvalmsg;
+            return myResultString;
         }
 
         protected void GetDDLCity()
@@ -309,11 +309,11 @@ namespace POS
             try
             {
                 int result = 0;
-                Label lblAccessoriesID = (Label)gvCustomersList.Rows[e.RowIndex].FindControl("lblCustomerID");
-                string accessoriesID = lblAccessoriesID.Text;
-                if (!string.IsNullOrEmpty(accessoriesID))
+                Label lblCustomerID = (Label)gvCustomersList.Rows[e.RowIndex].FindControl("lblCustomerID");
+                string customerID = lblCustomerID.Text;
+                if (!string.IsNullOrEmpty(customerID))
                 {
-                    objCustomers.CustomerID = Convert.ToInt32(accessoriesID);
+                    objCustomers.CustomerID = Convert.ToInt32(customerID);
                     result = blCustomersAccess.DeleteCustomersInfo(objCustomers);
                     if (result == 1)
                     {

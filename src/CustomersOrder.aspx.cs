@@ -118,19 +118,19 @@ namespace POS
         {
             if (POS.DLL.BO.SessionManager.userRoleId == Convert.ToString(0))
                 throw new UnauthorizedAccessException("Please sign in.");
-            POS.BLL.CustomersAccess blCustomersAccess1 = new POS.BLL.CustomersAccess();
-            int strval;
-            string strvalmsg = "";
-            strval = blCustomersAccess1.CreateNewLayer(newLayer);
-            if (strval == 1)
+            POS.BLL.CustomersAccess blCustomersAccess = new POS.BLL.CustomersAccess();
+            int myResult;
+            string myResultString = "";
+            myResult = blCustomersAccess.CreateNewLayer(newLayer);
+            if (myResult == 1)
             {
-                strvalmsg = "New Layer " + newLayer + " save successfully.";
+                myResultString = "New Layer " + newLayer + " save successfully.";
             }
             else
             {
-                strvalmsg = "Layer " + newLayer + " already exist.";
+                myResultString = "Layer " + newLayer + " already exist.";
             }
-            return strvalmsg;
+            return myResultString;
         }
 
         protected void GetDDLCompanyName()

@@ -54,8 +54,8 @@ namespace POS
             DataTable sdt = blOrdersAccess.GetNewOrderID();
             if (sdt.Rows.Count > 0)
             {
-                int _autoID = Convert.ToInt32(sdt.Rows[0]["OrderID"].ToString());
-                lblOrderID.Text = (_autoID + 1).ToString();
+                int orderID = Convert.ToInt32(sdt.Rows[0]["OrderID"].ToString());
+                lblOrderID.Text = (orderID + 1).ToString();
             }
         }
 
@@ -63,20 +63,20 @@ namespace POS
         {
             try
             {
-                DataSet dsCategory = new DataSet();
+                DataSet dsOrders = new DataSet();
                 lblCustomersMsg.Text = string.Empty;
 
-                dsCategory = blGridViewAll.FillOrderInfo(gvCustomers);
+                dsOrders = blGridViewAll.FillOrderInfo(gvCustomers);
 
-                if (dsCategory.Tables[0].Rows.Count > 0)
+                if (dsOrders.Tables[0].Rows.Count > 0)
                 {
-                    gvCustomers.DataSource = dsCategory;
+                    gvCustomers.DataSource = dsOrders;
                     gvCustomers.DataBind();
                 }
                 else
                 {
-                    dsCategory.Tables[0].Rows.Add(dsCategory.Tables[0].NewRow());
-                    gvCustomers.DataSource = dsCategory;
+                    dsOrders.Tables[0].Rows.Add(dsOrders.Tables[0].NewRow());
+                    gvCustomers.DataSource = dsOrders;
                     gvCustomers.DataBind();
 
                     lblCustomersMsg.Text = " No data found !!!";
@@ -99,11 +99,11 @@ namespace POS
         {
             try
             {
-                int _catid = Convert.ToInt32(ddlCategorylist.SelectedValue.ToString());
+                int categoryID = Convert.ToInt32(ddlCategorylist.SelectedValue.ToString());
 
                 DataSet dsCategory = new DataSet();
 
-                dsCategory = blGridViewAll.FillGVCategoryInfo(gvProducs, _catid);
+                dsCategory = blGridViewAll.FillGVCategoryInfo(gvProducs, categoryID);
 
                 gvProducs.DataSource = dsCategory;
                 gvProducs.DataBind();
@@ -264,7 +264,7 @@ namespace POS
                 {
                     try
                     {
-                        string _login = SessionManager.UserName;
+                        string userName = SessionManager.UserName;
                         bo.OrderNo = Convert.ToInt32(lblOrderID.Text);
 
                         if (string.IsNullOrEmpty(txtCustomerID.Text))
@@ -288,7 +288,7 @@ namespace POS
                         bo.TotalAmount = totalAmount;
                         bo.DiscountAmount = discountAmount;
                         bo.GrandTotalAmount = totalAmount - discountAmount;
-                        bo.EntryBy = _login;
+                        bo.EntryBy = userName;
 
                         orderInsertedRowNo = blOrdersAccess.SetOdersInfo(bo);
                         dao.CommitTransaction();

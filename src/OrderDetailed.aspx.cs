@@ -199,8 +199,8 @@ namespace POS
             {
                 int myResult = 0;
 
-                int valueRowIndex = Convert.ToInt32(gvOrderDetailedList.DataKeys[e.RowIndex].Value.ToString());
-                TextBox txtxFinishedProductQty = (TextBox)gvOrderDetailedList.Rows[e.RowIndex].FindControl("txtFinishedProductQty");
+                int orderDetailedID = Convert.ToInt32(gvOrderDetailedList.DataKeys[e.RowIndex].Value.ToString());
+                TextBox txtFinishedProductQty = (TextBox)gvOrderDetailedList.Rows[e.RowIndex].FindControl("txtFinishedProductQty");
                 TextBox txtMAFRate = (TextBox)gvOrderDetailedList.Rows[e.RowIndex].FindControl("txtMAFRate");
                 TextBox txtMAFAmount = (TextBox)gvOrderDetailedList.Rows[e.RowIndex].FindControl("txtMAFAmount");
                 TextBox txtReceivedAmount = (TextBox)gvOrderDetailedList.Rows[e.RowIndex].FindControl("txtReceivedAmount");
@@ -208,8 +208,8 @@ namespace POS
                 TextBox txtRemarks = (TextBox)gvOrderDetailedList.Rows[e.RowIndex].FindControl("txtRemarks");
 
 
-                boOrderDetailed.OrderDetailedID = valueRowIndex;
-                boOrderDetailed.FinishedProductQty = Convert.ToDecimal(txtxFinishedProductQty.Text);
+                boOrderDetailed.OrderDetailedID = orderDetailedID;
+                boOrderDetailed.FinishedProductQty = Convert.ToDecimal(txtFinishedProductQty.Text);
                 boOrderDetailed.MAFRate = Convert.ToDecimal(txtMAFRate.Text);
                 boOrderDetailed.MAFAmount = Convert.ToDecimal(txtMAFAmount.Text);
                 boOrderDetailed.ReceivedAmount = Convert.ToInt64(txtReceivedAmount.Text);

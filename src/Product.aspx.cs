@@ -205,10 +205,10 @@ namespace POS
                 CategoryAccess blCategory = new CategoryAccess();
                 DLL.BO.Category boCategory = new DLL.BO.Category();
                 int myResult = 0;
-                int valueRowIndex = Convert.ToInt32(gvCategory.DataKeys[e.RowIndex].Value.ToString());
+                int categoryID = Convert.ToInt32(gvCategory.DataKeys[e.RowIndex].Value.ToString());
                 TextBox txtCategoryName = (TextBox)gvCategory.Rows[e.RowIndex].FindControl("txtCategoryName");
 
-                boCategory.CategoryID = valueRowIndex;
+                boCategory.CategoryID = categoryID;
                 boCategory.CategoryName = txtCategoryName.Text;
 
                 myResult = blCategory.UpdateCategoryInfo(boCategory);
@@ -315,7 +315,7 @@ namespace POS
                 ProductsAccess blProducts = new ProductsAccess();
                 DLL.BO.Products boProducts = new DLL.BO.Products();
                 int myResult = 0;
-                int valueRowIndex = Convert.ToInt32(gvProduct.DataKeys[e.RowIndex].Value.ToString());
+                int productDetailID = Convert.ToInt32(gvProduct.DataKeys[e.RowIndex].Value.ToString());
                 TextBox txtCategoryName = (TextBox)gvProduct.Rows[e.RowIndex].FindControl("txtCategoryName");
                 TextBox txtProductsName = (TextBox)gvProduct.Rows[e.RowIndex].FindControl("txtProductsName");
                 TextBox txtPONumber = (TextBox)gvProduct.Rows[e.RowIndex].FindControl("txtPurchaseOrderNo");
@@ -325,7 +325,7 @@ namespace POS
                 TextBox txtStockQuantity = (TextBox)gvProduct.Rows[e.RowIndex].FindControl("txtStockQuantity");
                 TextBox txtPrice = (TextBox)gvProduct.Rows[e.RowIndex].FindControl("txtPrice");
 
-                boProducts.ProductDetailID = valueRowIndex;
+                boProducts.ProductDetailID = productDetailID;
                 boProducts.CategoryName = txtCategoryName.Text;
                 boProducts.ProductsName = txtProductsName.Text;
                 boProducts.PurchaseOrderNo = Convert.ToInt32(txtPONumber.Text);

@@ -223,19 +223,19 @@ namespace POS
         {
             try
             {
-                DataSet CATInfo = new DataSet();
+                DataSet dsSellsProduct = new DataSet();
                 lblSellsProductListMsg.Text = string.Empty;
-                CATInfo = blGridViewAll.FillSellsProductInfo(gvSellsProduct);
+                dsSellsProduct = blGridViewAll.FillSellsProductInfo(gvSellsProduct);
 
-                if (CATInfo.Tables[0].Rows.Count > 0)
+                if (dsSellsProduct.Tables[0].Rows.Count > 0)
                 {
-                    gvSellsProduct.DataSource = CATInfo;
+                    gvSellsProduct.DataSource = dsSellsProduct;
                     gvSellsProduct.DataBind();
                 }
                 else
                 {
-                    CATInfo.Tables[0].Rows.Add(CATInfo.Tables[0].NewRow());
-                    gvSellsProduct.DataSource = CATInfo;
+                    dsSellsProduct.Tables[0].Rows.Add(dsSellsProduct.Tables[0].NewRow());
+                    gvSellsProduct.DataSource = dsSellsProduct;
                     gvSellsProduct.DataBind();
 
                     lblSellsProductListMsg.Text = " No data found !!!";

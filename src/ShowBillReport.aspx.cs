@@ -65,9 +65,9 @@ namespace POS
                 sda.SelectCommand.Parameters.AddWithValue("@CustomerID", (object)custID ?? DBNull.Value);
                 sda.Fill(ds.CompanyWiseInfo_RPT);
 
-                CRPCompanyWiseInfo rptViwer = new CRPCompanyWiseInfo();
-                rptViwer.SetDataSource(ds);
-                CRPViewerBill.ReportSource = rptViwer;
+                CRPCompanyWiseInfo rptBillDocument = new CRPCompanyWiseInfo();
+                rptBillDocument.SetDataSource(ds);
+                CRPViewerBill.ReportSource = rptBillDocument;
 
             }
         }

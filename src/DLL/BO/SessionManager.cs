@@ -11,9 +11,9 @@ namespace POS.DLL.BO
             {
                 if (HttpContext.Current.Session["userRoleId"] == null)
                 {
-                    System.String userId = Convert.ToString(0);
-                    userRoleId = userId;
-                    return userId;
+                    string roleId = Convert.ToString(0);
+                    userRoleId = roleId;
+                    return roleId;
                 }
                  return HttpContext.Current.Session["userRoleId"].ToString();
              }
