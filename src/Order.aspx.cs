@@ -241,8 +241,8 @@ namespace POS
                     string purchaseOrderNo = ((Label)(gvrow.FindControl("lblPurchaseOrderNo"))).Text;
 
 
-                    decimal netpirce = (Convert.ToDecimal(price) * Convert.ToDecimal(reqQty));
-                    totalAmount += netpirce;
+                    decimal netPrice = (Convert.ToDecimal(price) * Convert.ToDecimal(reqQty));
+                    totalAmount += netPrice;
                     discountAmount += Convert.ToDecimal(disQty);
 
                     Hashtable htProducts = new Hashtable();
@@ -253,7 +253,7 @@ namespace POS
                     htProducts.Add("StockQuantity", Convert.ToInt32(availableQty) - Convert.ToInt32(reqQty));
                     htProducts.Add("Price", price);
                     htProducts.Add("RequiredQty", reqQty);
-                    htProducts.Add("Netprice", netpirce);
+                    htProducts.Add("Netprice", netPrice);
                     htProducts.Add("DiscountAmount", Convert.ToDecimal(disQty));
                     htProducts.Add("PurchaseOrderNo", Convert.ToInt32(purchaseOrderNo));
 

@@ -426,8 +426,8 @@ namespace POS
                     {
                         string entryBy = POS.DLL.BO.SessionManager.UserName;
                         int FileSize = UploadProductsImage.PostedFile.ContentLength;
-                        string FileExtension = UploadProductsImage.PostedFile.FileName;
-                        string FileName = System.IO.Path.GetFileName(FileExtension);
+                        string FilePath = UploadProductsImage.PostedFile.FileName;
+                        string FileName = System.IO.Path.GetFileName(FilePath);
                         byte[] ImageData = new byte[FileSize];
                         UploadProductsImage.PostedFile.InputStream.Read(ImageData, 0, FileSize);
 
